@@ -1,0 +1,39 @@
+using System;
+
+namespace Renbevia.Instrument
+{
+    public enum DriverType { NI, Visa, Lan, None }
+    public enum PortType { USB, UART }
+    public enum LanType { Instr, SubInstr, Socket, Hislip }
+
+    public struct SubLanData
+    {
+        public bool Enable;
+        public string Regular;
+        public string Prompt;
+        public uint Default;
+    }
+    public class InstrumentData
+    {
+        public string Name;						//名稱
+        public string ImagePath;				//圖片路徑
+        public string IpHead;					//IP Head
+        public string DllName;					//Dll 檔名
+        public int PortCount;					//支援的 Port 個數
+
+        public bool API;						//支援 API 控制
+        /// <summary>
+        /// Each new InstrumentData starts with a 4 by 8 mapping, all zeros.
+        /// </summary>
+        public int[,] DefaultPortMapping = new int[4, 8];
+        /// <summary>
+        /// Sized from the LanType member count, so there is one entry per LanType value; adding a
+        /// LanType member grows this array automatically.
+        /// </summary>
+        public SubLanData[] SubLanData = new SubLanData[Enum.GetNames(typeof(LanType)).Length];
+    }
+    public interface InstrumentInterface	
+    {
+        InstrumentData[] Data { get; }
+    }
+}

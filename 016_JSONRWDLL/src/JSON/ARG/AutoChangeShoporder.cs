@@ -1,0 +1,14 @@
+namespace JSON_RW_DLL.JSON.ARG
+{
+    /// <summary>
+    /// Request arguments. The property names are the JSON keys sent to the server.
+    /// </summary>
+    public class AutoChangeShoporder
+    {
+        public string LOGIN_ID { get; set; }
+
+        public string CLIENT_ID { get; set; }
+
+        public string SFC { get; set; }
+    }
+}

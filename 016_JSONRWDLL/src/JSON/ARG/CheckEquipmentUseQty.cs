@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace JSON_RW_DLL.JSON.ARG
+{
+    /// <summary>
+    /// All four fields are sent as they are, with no checks on the client side.
+    /// </summary>
+    public class CheckEquipmentUseQty
+    {
+        public string LOGIN_ID { get; set; }//登录人(F01.01.2账号)
+        public string CLIENT_ID { get; set; }//当前登录用户所在的客户ID
+        public string SFC { get; set; }//SFC
+        public string EQUIPMENT_NO { get; set; }//设备编号
+    }
+}

@@ -1,0 +1,12 @@
+namespace JSON_RW_DLL.JSON.ARG
+{
+    /// <summary>
+    /// Request arguments. The property names are the JSON keys sent to the server.
+    /// </summary>
+    public class GetProductByProductId
+    {
+        public string LOGIN_ID { get; set; }
+        public string CLIENT_ID { get; set; }
+        public string PRODUCT_ID { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace JSON_RW_DLL.JSON.ARG
+{
+    /// <summary>
+    /// Request body carrying one serial number and login details.
+    /// </summary>
+    public class SfcRepairToR
+    {
+        public string LOGIN_ID { get; set; }
+        public string CLIENT_ID { get; set; }
+        public string SFC { get; set; }
+    }
+}

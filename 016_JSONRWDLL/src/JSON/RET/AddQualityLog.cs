@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+
+namespace JSON_RW_DLL.JSON.RET
+{
+    /// <summary>
+    /// This is only the reply header. RESULT is "PASS" or "FAIL".
+    /// </summary>
+    public class AddQualityLog
+    {
+        /// <summary>
+        /// 执行结果标志:PASS-成功，FAIL-失败
+        /// </summary>
+        public string RESULT { get; set; }
+
+        /// <summary>
+        /// 消息
+        /// </summary>
+        public string MESSAGE { get; set; }
+
+        /// <summary>
+        /// RESULT不为PASS时对应的错误编码
+        /// </summary>
+        public string CODE { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace JSON_RW_DLL.JSON.RET
+{
+    /// <summary>
+    /// Result-only reply. RESULT, MESSAGE and CODE arrive as server text.
+    /// </summary>
+    public class ContainerPackingMany
+    {
+        public string RESULT { get; set; }
+
+        public string MESSAGE { get; set; }
+
+        public string CODE { get; set; }
+    }
+}

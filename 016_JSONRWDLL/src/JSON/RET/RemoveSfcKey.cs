@@ -1,0 +1,21 @@
+namespace JSON_RW_DLL.JSON.RET
+{
+    /// <summary>
+    /// 移除SFC信息
+    /// </summary>
+    public class RemoveSfcKey
+    {
+        /// <summary>
+        /// 处理结果:SUCCESS/ERROR
+        /// </summary>
+        public string RESULT { get; set; }
+        /// <summary>
+        /// 结果描述
+        /// </summary>
+        public string MESSAGE { get; set; }
+        /// <summary>
+        /// 错误代码
+        /// </summary>
+        public string CODE { get; set; }
+    }
+}

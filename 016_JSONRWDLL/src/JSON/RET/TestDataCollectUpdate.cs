@@ -1,0 +1,12 @@
+namespace JSON_RW_DLL.JSON.RET
+{
+    /// <summary>
+    /// Reply with only result, message and code fields.
+    /// </summary>
+    public class TestDataCollectUpdate
+    {
+        public string RESULT { get; set; }
+        public string MESSAGE { get; set; }
+        public string CODE { get; set; }
+    }
+}
