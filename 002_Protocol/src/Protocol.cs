@@ -7,7 +7,7 @@ namespace Protocol
 {
     #region Test framework part
     public enum ProtocalType { INVALID = -1, Notification, Request }
-    public enum EventId { InvalidProtocol, Response, QueryStartReady, RespStartReady, QueryWorkStatus, RespWorkStatus, QueryTestResult, RespTestResult, UINotification, SetSNFromRobot, RespSetSN, FlashIntoRenbevia, RespFlashIntoRenbevia, }
+    public enum EventId { InvalidProtocol, Response, QueryStartReady, RespStartReady, QueryWorkStatus, RespWorkStatus, QueryTestResult, RespTestResult, UINotification, SetSNFromRobot, RespSetSN, FlashIntoRenbevia, RespFlashIntoRenbevia, AckQueryStartReady = RespStartReady, AckQueryWorkStatus = RespWorkStatus, AckQueryTestResult = RespTestResult, AckSetSNFromRobot = RespSetSN, NoitfyTestResult = UINotification, }
     public enum UIState { UI_Splash, UI_HOME, UI_SEQ, UI_SETTING }
 
     public class Protocol

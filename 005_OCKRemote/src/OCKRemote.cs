@@ -101,14 +101,14 @@ namespace OCKRemote
             if (powerOnCnf.status != "pass")//short circuit
             {
                 App.Instance.AppEvent[(int)AppEventModuleId.APP].CallEvent(this,
-                    new AppEventArgs(Global.GUIHelp.EventId.TEST_END, powerOnCnf.dut, EventState.DATA, null, null));
+                    new AppEventArgs(Global.GUIHelp.EventId.TEST_END, powerOnCnf.dut[0], EventState.DATA, null, null));
 
                 OCKCommand.UploadReq uploadReq = new UploadReq();
                 uploadReq.dut = new DutInfo[1];
 
                 uploadReq.dut[0] = new DutInfo();
 
-                uploadReq.dut[0].id = (int)e.SubId;
+                uploadReq.dut[0].id = powerOnCnf.dut[0];
                 uploadReq.dut[0].error = "";
                 uploadReq.dut[0].status = "fail";
                 uploadReq.dut[0].error = "Circuit Shorting";
@@ -147,7 +147,7 @@ namespace OCKRemote
             uploadReq.dut[0].id = (int)e.SubId;
             uploadReq.dut[0].error = "";
 
-            if (e.State == EventState.PASS)
+            if (e.State == EventState.AppFrameworkResultPass)
             {
                 uploadReq.dut[0].status = "pass";
             }
@@ -306,7 +306,7 @@ namespace OCKRemote
                 FrameworkConfig.TaskConfig[i].PsDriverType = DriverType.Dummy;
                 FrameworkConfig.TaskConfig[i].PsVoltage = configure.dut[i].GPIB1.voltage;
 
-                temp = configure.instrument.type[0];
+                temp = configure.powersupply.type[0];
                 if(temp == "Dummy")
                 {
                   FrameworkConfig.TaskConfig[i].PsDriverType = DriverType.Dummy;
@@ -355,7 +355,7 @@ namespace OCKRemote
                  new AppEventArgs(Global.GUIHelp.EventId.SCRIPT_WARE_SAVEFILE, null, EventState.DATA, _seqPath, null));
 
             string path = Application.StartupPath;
-            path += "\\App\\SpatLib";
+            path = Path.Combine(path, "App", "SpatLib");
 
             if (!DutManagerHelper.Instance.LoadSeqFile(path, _seqPath))
             {
@@ -426,7 +426,7 @@ namespace OCKRemote
         private object _lock = new object();
         void OnAppFrameworkStatus(object sender, AppEventArgs e)
         {
-            if (e.State != EventState.FINISH && e.State != EventState.PASS)
+            if (e.State != EventState.AppFrameworkStatusFail && e.State != EventState.AppFrameworkStatusPass)
             {
                 return;
             }

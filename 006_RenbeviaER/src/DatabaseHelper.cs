@@ -85,8 +85,9 @@ namespace Renbevia.ER
 
         private void CreateDb()
         {
-            // Fixed path relative to the application base folder, not the working directory.
-            _dbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UI\\_res\\database\\ER.db");
+            // Fixed path relative to the application base folder, not the working directory. It is
+            // handed to the SQLite library as it is, so it is built with the system's separator.
+            _dbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UI", "_res", "database", "ER.db");
 
             if (!Directory.Exists(Path.GetDirectoryName(_dbPath)))
             {

@@ -2,9 +2,16 @@ using System;
 
 namespace Renbevia.Instrument
 {
-    public enum DriverType { NI, Visa, Lan, None }
+    /// <summary>
+    /// One driver set under the names of every part: DLL/NI488_2 = NI (GPIB, 32-bit VISA),
+    /// CLIENT_SERVER/VISA = Visa (GPIB, 64-bit VISA), LAN = Lan, UDP/Dummy = None (bus type only).
+    /// </summary>
+    public enum DriverType { NI, Visa, Lan, None, DLL = NI, NI488_2 = NI, CLIENT_SERVER = Visa, VISA = Visa, LAN = Lan, UDP = None, Dummy = None }
     public enum PortType { USB, UART }
-    public enum LanType { Instr, SubInstr, Socket, Hislip }
+    /// <summary>
+    /// Direct = Instr (::INSTR), VXI11 = SubInstr (::inst{n}::INSTR), HiSlip = Hislip.
+    /// </summary>
+    public enum LanType { Instr, SubInstr, Socket, Hislip, Direct = Instr, VXI11 = SubInstr, HiSlip = Hislip }
 
     public struct SubLanData
     {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -16,7 +18,7 @@ namespace SocketClientExe
             Application.SetCompatibleTextRenderingDefault(false);
 
             //如果已经有Simba.exe在运行，则关闭它。
-            System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcessesByName("Renbevia");
+            System.Diagnostics.Process[] myProcesses = GetRenbevia();
 
             //关闭Simba进程
             foreach (System.Diagnostics.Process myProc in myProcesses)
@@ -37,7 +39,7 @@ namespace SocketClientExe
                     Application.Run(new SocketClient());
 
                     //SocketClient退出时，关闭Simba.exe进程
-                    myProcesses = System.Diagnostics.Process.GetProcessesByName("Renbevia");
+                    myProcesses = GetRenbevia();
                     //关闭Simba进程
                     foreach (System.Diagnostics.Process myProc in myProcesses)
                     {
@@ -48,11 +50,34 @@ namespace SocketClientExe
             }
         }
 
+        // Under Mono a managed exe runs as "mono-sgen", so the processes whose command line names
+        // Renbevia.exe count as well.
+        static private System.Diagnostics.Process[] GetRenbevia()
+        {
+            List<System.Diagnostics.Process> found = new List<System.Diagnostics.Process>(System.Diagnostics.Process.GetProcessesByName("Renbevia"));
+            foreach (System.Diagnostics.Process proc in System.Diagnostics.Process.GetProcesses())
+            {
+                try
+                {
+                    string[] args = File.ReadAllText("/proc/" + proc.Id + "/cmdline").Split('\0');
+                    if (Array.Exists(args, arg => Path.GetFileName(arg) == "Renbevia.exe"))
+                    {
+                        found.Add(proc);
+                    }
+                }
+                catch (Exception)
+                {
+                    // no /proc (Windows) or the process has just ended
+                }
+            }
+            return found.ToArray();
+        }
+
         static private void threadFunc()
         {
             while (true)
             {
-                System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcessesByName("Renbevia");
+                System.Diagnostics.Process[] myProcesses = GetRenbevia();
                 if (myProcesses.Length <= 0)
                 {
                     // Environment.Exit ends every thread, including the message loop, so this

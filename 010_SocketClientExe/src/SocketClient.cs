@@ -222,6 +222,7 @@ namespace SocketClientExe
         {
             Send("1,START,1,0,0,0");
             m_bIsRunning = true;
+            m_QueryStatusTimer.Start();
             // The result defaults to fail (0) until a PASS reply is seen after Ready.
             m_iTestResult = 0;
             m_bTestEnd = false;

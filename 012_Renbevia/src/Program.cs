@@ -57,7 +57,9 @@ namespace Renbevia
             // Adds the UI subfolders to the private probing path through non-public framework
             // methods, so assemblies there resolve; this must run before the handler below first
             // touches types from those folders.
-            contextPrivateBinPath.Invoke(null, new[] { fusionContext.Invoke(AppDomain.CurrentDomain, null), "PRIVATE_BINPATH", "UI\\Global;UI\\SDK;UI\\Interface;UI\\Service;UI\\Plugin;UI\\UI;UI\\SocketServer;" }); // *** here is the magic ***
+            // Mono has no such methods (null); there every assembly is in the output root or loaded by path.
+            if (contextPrivateBinPath != null && fusionContext != null)
+                contextPrivateBinPath.Invoke(null, new[] { fusionContext.Invoke(AppDomain.CurrentDomain, null), "PRIVATE_BINPATH", "UI\\Global;UI\\SDK;UI\\Interface;UI\\Service;UI\\Plugin;UI\\UI;UI\\SocketServer;" }); // *** here is the magic ***
 
             EventHandler eventHandler = null;
             eventHandler = new EventHandler(delegate
@@ -105,6 +107,9 @@ namespace Renbevia
             // Only the machine-level PATH is checked, so the folder can be added again even if
             // user or process PATH already holds it.
             var envPath = System.Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine);
+            // Mono has no machine-level PATH (null); there the App libraries are loaded by path.
+            if (envPath == null)
+                return;
             var itens = envPath.Split(';');
             var existis = false;
             foreach (var iten in itens)

@@ -247,9 +247,9 @@ namespace GeneralClass
             try
             {
                 List<string> strNullList = new List<string>() { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" };
-                // A length mismatch fails at once, and a case-insensitive exact match passes at
-                // once.
-                if (strContent.Length != strPattern.Length)
+                // A content whose length matches no alternative of the pattern fails at once, and a
+                // case-insensitive exact match passes at once.
+                if (!strPattern.Split('；', '|', ',', '，').Any(it => it.Length == strContent.Length))
                 {
                     return false;
                 }
@@ -259,7 +259,7 @@ namespace GeneralClass
                     // the regex below, after the pattern is rewritten.
                     return true;
                 }
-                for (int i = 0; i < strContent.Length; i++)
+                for (int i = 0; i < strContent.Length && strContent.Length == strPattern.Length; i++)
                 {
                     char s = strPattern[i];
                     s.ToString();
@@ -278,16 +278,16 @@ namespace GeneralClass
                 strPattern = "^" + strPattern;
                 strPattern += "$";
                 // The full-width semicolon, "|", "," and the full-width comma each split the
-                // pattern into alternatives, so "A#|B#" becomes "^A\w$|^B\w$". The length test
-                // above still compares against the whole pattern, separators included.
+                // pattern into alternatives, so "A#|B#" becomes "^A[0-9]$|^B[0-9]$".
                 strPattern = strPattern.Replace("；", "$|^");
                 strPattern = strPattern.Replace("|", "$|^");
                 strPattern = strPattern.Replace(",", "$|^");
                 strPattern = strPattern.Replace("，", "$|^");
-                // "?" and "#" both match one word character here; "#" was already limited to 0-9
-                // above. Other regex metacharacters except parentheses pass through unescaped.
+                // "?" matches one word character and "#" one digit, as in the loop above, which
+                // only a pattern without alternatives reaches. Other regex metacharacters except
+                // parentheses pass through unescaped.
                 strPattern = strPattern.Replace("?", "\\w");
-                strPattern = strPattern.Replace("#", "\\w");
+                strPattern = strPattern.Replace("#", "[0-9]");
                 strPattern = strPattern.Replace("(", "\\(");
                 strPattern = strPattern.Replace(")", "\\)");
 

@@ -50,7 +50,7 @@ namespace Global.GUIHelp
         private void TitleBarBase_MouseMove(object sender, MouseEventArgs e)
         {
             // A maximized form is never dragged; restore it first with a double-click.
-            if (this.ParentForm.WindowState == FormWindowState.Maximized)
+            if (this.ParentForm != null && this.ParentForm.WindowState == FormWindowState.Maximized)
                 return;
             //判断鼠标按下左键
             if (e.Button == System.Windows.Forms.MouseButtons.Left && this.ParentForm != null)

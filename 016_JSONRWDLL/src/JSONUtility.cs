@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace JSON_RW_DLL
 {
-    public class JSON_RW_Class
+    public partial class JSON_RW_Class
     {
        
         private JSONPostSendReceiveClass jsonpostsendreceive = new JSONPostSendReceiveClass();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using JSONPostSendReceive_NameSpace;
 using System.Windows.Forms;
-using ReadWriteLogIni;
 
 namespace JSON_RW_DLL
 {    

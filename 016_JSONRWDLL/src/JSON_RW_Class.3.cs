@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using JSONPostSendReceive_NameSpace;
-using ReadWriteLogIni;
  
 
 // * URL/API/Start                LOGIN_ID, CLIENT_ID, SFC, STATION_ID, LINE, SHOPORDER, SCHEDULING_ID

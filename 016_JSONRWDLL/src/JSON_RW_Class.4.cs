@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ReadWriteLog_IniNameSpace;
 using JSONPostSendReceive_NameSpace;
 
 namespace JSON_RW_DLL

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JSONPostSendReceive_NameSpace;
-using ReadWriteLogIni;
 
 namespace JSON_RW_DLL { 
     /// <summary>
@@ -13,10 +12,8 @@ namespace JSON_RW_DLL {
     /// URL under the operation name, parse the reply, then read RESULT and MESSAGE. One poster
     /// instance is shared by all calls on this object.
     /// </summary>
-    public class JSON_RW_Class
+    public partial class JSON_RW_Class
     {
-        //Json Post Function (引用 JSONPostSendReceive_API.CS)
-        JSONPostSendReceive_NameSpace.JSONPostSendReceiveClass jsonpostsendreceive = new  JSONPostSendReceiveClass();
 
         #region SFC過站收集資料
         /// <summary>

@@ -18,16 +18,8 @@ namespace JSON_RW_DLL
     /// turns the reply into a bool or a string, with server or exception text returned through
     /// parrefstrMessage.
     /// </summary>
-    public class JSON_RW_Class
+    public partial class JSON_RW_Class
     {
-        //获取网络资源
-        JSONPostSendReceiveClass jsonpostsendreceive;
-        /// <summary>
-        /// Both fields are used by the instance methods without being assigned in this class, so
-        /// they must be set before those methods are called; only the CheckPrivilege overloads
-        /// create their own sender.
-        /// </summary>
-        ReadWriteLogIni iniRead;
         //*****************************************************************************************************************到站****************************************
         #region 到站
         /// <summary>
@@ -338,11 +330,9 @@ namespace JSON_RW_DLL
             String strTempValue = null;
             try
             {
-                // A name containing a backslash is used as it is; otherwise the name is appended
-                // directly to StartupPath, for example "a.ini" becomes "...\bina.ini" with no
-                // separator, while the ini reader below is given "\a.ini", so the two checks can
-                // point at different files.
-                if(System.IO.File.Exists((parstrTEST_FILE.IndexOf("\\")>=0?parstrTEST_FILE:System.Windows.Forms.Application.StartupPath+parstrTEST_FILE)) == false)
+                // A name containing a backslash is used as it is; otherwise the name is looked for
+                // in StartupPath, the same file the ini reader below is given as "\a.ini".
+                if(System.IO.File.Exists((parstrTEST_FILE.IndexOf("\\")>=0?parstrTEST_FILE:System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,parstrTEST_FILE))) == false)
                 {
                     parrefstrMessage = "FAIL "+ parstrTEST_FILE +"文件不存在";
                     return false;
@@ -1158,8 +1148,7 @@ namespace JSON_RW_DLL
 
             String strRESULT = null;
 
-            // This method uses a new local sender, which hides the class field, so it works even
-            // when the field was never set.
+            // This method uses a new local sender, which hides the class field.
             JSONPostSendReceiveClass jsonpostsendreceive = new JSONPostSendReceiveClass();
 
             Dictionary<String, Object> dicRootParameters = new Dictionary<string, object>();

@@ -11,15 +11,8 @@ namespace JSON_RW_DLL
     /// requires RESULT == "PASS", and flattens the reply into a delimited string for the caller.
     /// Every method reports failure through a false return and a message rather than by throwing.
     /// </summary>
-    public class JSON_RW_Class
+    public partial class JSON_RW_Class
     {
-        /// <summary>
-        /// The methods use this helper and the settings reader below without checking whether they
-        /// are set.
-        /// </summary>
-        private JSONPostSendReceiveClass jsonpostsendreceive;
-        private ReadWriteLogIni_NameSpace.ReadWriteLogIni iniRead;
-
         /// <summary>
         /// Resolves strFileName against strBaseFolder and throws IOException unless the result
         /// stays inside that folder. Names such as "..\x.lab" or an absolute path are rejected,

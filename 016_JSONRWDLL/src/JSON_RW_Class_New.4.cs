@@ -12,7 +12,7 @@ namespace JSON_RW_DLL
     /// <summary>
     /// JSON_RW_Class_New 是 MES 接口新方法
     /// </summary>
-    public class JSON_RW_Class_New
+    public partial class JSON_RW_Class_New
     {
         /// <summary>
         /// CompleteAndTestDataCollect

@@ -593,10 +593,10 @@ namespace JSON_RW_DLL
                         }
 
                     }
-                    // The directory keeps a trailing backslash so the prefix test below matches
+                    // The directory keeps a trailing separator so the prefix test below matches
                     // only this folder. A sibling folder whose name merely begins with the same
                     // text does not match.
-                    string strLabelDir = Path.GetFullPath(Application.StartupPath).TrimEnd('\\') + "\\";
+                    string strLabelDir = Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                     string strLabelPath = Path.GetFullPath(Path.Combine(strLabelDir, strProduct + "-" + szLabelName[f1cn]));
                     // A FILE_NAME that resolves outside the startup folder, for example one
                     // containing "..\", is rejected. Labels handled earlier in the loop have
@@ -660,7 +660,7 @@ namespace JSON_RW_DLL
             {
                 // A name containing a backslash is used as given. Otherwise the file is looked for
                 // in the startup folder. A null strTestFile throws here, and the catch reports it.
-                if (!File.Exists((strTestFile.IndexOf("\\") >= 0 ? strTestFile : Application.StartupPath + "\\" + strTestFile)))
+                if (!File.Exists((strTestFile.IndexOf("\\") >= 0 ? strTestFile : Path.Combine(Application.StartupPath, strTestFile))))
                 {
                     strRefMessage = "FAIL " + strTestFile + "文件不存在";
                     return false;
@@ -836,7 +836,7 @@ namespace JSON_RW_DLL
                     FileStream fs = null;
                     try
                     {
-                        fs = new FileStream("temp.xml", FileMode.Create, FileAccess.Write);
+                        fs = new FileStream(Path.Combine(Application.StartupPath, "temp.xml"), FileMode.Create, FileAccess.Write);
                         StreamWriter r = new StreamWriter(fs, System.Text.Encoding.Default);
                         r.Write(strTestContent);
                         r.Flush();
@@ -846,7 +846,7 @@ namespace JSON_RW_DLL
                     finally
                     {
                         fs.Close();
-                        strXmled_Filename = Application.StartupPath + "\\temp.xml";
+                        strXmled_Filename = Path.Combine(Application.StartupPath, "temp.xml");
                     }
                 }
                 XmlDocument xDocument = new XmlDocument();

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using System.Windows.Forms;
 
 
-using ReadWriteLogIni;
 
 
 namespace JSON_RW_DLL
@@ -15,7 +14,7 @@ namespace JSON_RW_DLL
     /// exception comes back as a result object with RESULT set to "FAIL" and the reason in MESSAGE.
     /// Callers must therefore test RESULT rather than catch.
     /// </summary>
-    public class JSON_RW_Class_New
+    public partial class JSON_RW_Class_New
     {
         /// <summary>
         /// 获取标签列表

@@ -7,7 +7,6 @@ using System.IO.Compression;
 using JSON_RW_DLL.JSON;
 using JSON_RW_DLL.JSON.RET;
 
-using ReadWriteLogIni;
 
 namespace JSON_RW_DLL
 {

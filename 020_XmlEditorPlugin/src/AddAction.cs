@@ -1,5 +1,6 @@
 using Global.GUIHelp;
-using Renbevia.ServerHelp.SpatlibHelp;
+using static Renbevia.ServerHelp.SpatlibHelp;
+using Renbevia.ServerHelp;
 using Renbevia.XmlParse;
 using System;
 using System.Collections.Generic;
@@ -175,7 +176,7 @@ namespace XmlEditorPlugin
                             return;
                         }
 
-                        _action = SeqModelHelper.CreateSeqAction(dll.Self.LibaryName, func.Self.funcName, action.Self.subFunctionName, action.Self.actionName, action.Self.className, action.Self.rc.data, textbox_name.Text, textbox_desc.Text);
+                        _action = SeqModelHelper.CreateSeqAction(dll.Self.LibaryName, func.Self.funcName, action.Self.subFunctionName, action.Self.actionName, action.Self.className, action.Self.rc.data, name, textbox_desc.Text);
                         DialogResult = DialogResult.OK;
                     }
                     break;
@@ -191,5 +192,13 @@ namespace XmlEditorPlugin
         }
 
         private SeqAction _action;
+
+        /// <summary>
+        /// Button IDs of the designer: btn_addAction is 1.
+        /// </summary>
+        private enum ID
+        {
+            AddAction = 1,
+        }
     }
 }

@@ -10,7 +10,6 @@ using System.Xml.Xsl;
 
 using Renbevia.XmlParse;
 using Global.GUIHelp;
-using Renbevia.OptionHelper;
 
 namespace XmlEditorPlugin
 {
@@ -20,6 +19,8 @@ namespace XmlEditorPlugin
         LocationPosition _lastPosition;
 
         protected bool _lock;
+
+        public Action SeqChanged;
 
         #region 构造函数
 
@@ -207,6 +208,8 @@ namespace XmlEditorPlugin
                         TargetNode.Nodes.Insert(0, DragNode);
                     break;
             }
+            if (SeqChanged != null)
+                SeqChanged();
         }
 
         /// <summary>

@@ -104,7 +104,7 @@ namespace XmlEditorPlugin
                     while (bReadOnly)
                     {
                         SaveFileDialog dlg = new SaveFileDialog();
-                        dlg.InitialDirectory = sPath.Substring(0, sPath.LastIndexOf('\\'));
+                        dlg.InitialDirectory = Path.GetDirectoryName(sPath);
                         dlg.FileName = @"*.SEQ";
                         dlg.Filter = @"SEQ File|*.SEQ";
                         if (DialogResult.OK == dlg.ShowDialog())
@@ -287,7 +287,7 @@ namespace XmlEditorPlugin
 
                         string sPath = dlg_openFile.FileName;
                         // Remembers the chosen file's folder for the next open.
-                        dlg_openFile.InitialDirectory = sPath.Substring(0, sPath.LastIndexOf('\\'));
+                        dlg_openFile.InitialDirectory = Path.GetDirectoryName(sPath);
                         textBox_SeqPath.Text = sPath;
                         // All views are cleared before parsing, so a failed load leaves nothing
                         // from the previous sequence on screen.
@@ -380,7 +380,7 @@ namespace XmlEditorPlugin
                             if (bReadOnly)
                             {
                                 SaveFileDialog dlg = new SaveFileDialog();
-                                dlg.InitialDirectory = sPath.Substring(0, sPath.LastIndexOf('\\'));
+                                dlg.InitialDirectory = Path.GetDirectoryName(sPath);
                                 dlg.FileName = defaultFileExt;
                                 dlg.Filter = @"SEQ File|*.SEQ";
                                 if (DialogResult.OK == dlg.ShowDialog())
@@ -458,8 +458,13 @@ namespace XmlEditorPlugin
                 Invoke(new Action(
                     () =>
                     {
+                        // A file that does not parse leaves the shown sequence and its path.
+                        if (!SeqParserHelper.Instance.LoadSeq(sPath, ref msg))
+                        {
+                            MessageBox.Show(msg);
+                            return;
+                        }
                         textBox_SeqPath.Text = sPath;
-                        SeqParserHelper.Instance.LoadSeq(sPath, ref msg);
                         _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
                         _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
                     }));
@@ -467,8 +472,12 @@ namespace XmlEditorPlugin
             }
             else
             {
+                if (!SeqParserHelper.Instance.LoadSeq(sPath, ref msg))
+                {
+                    MessageBox.Show(msg);
+                    return;
+                }
                 textBox_SeqPath.Text = sPath;
-                SeqParserHelper.Instance.LoadSeq(sPath, ref msg);
             }
 
             _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);

@@ -19,13 +19,13 @@ namespace XmlEditorPlugin
         const int WM_LBUTTONDOWN = 0x201;
         const int WM_LBUTTONDBLCLK = 0x203;
 
-        public Action SeqChanged;
-
         private bool _labelEditing;
 
         AddAction _frmAddAction = new AddAction();
 
         bool _rename = true;
+
+        bool _loading;
 
         public MyTreeView() : base()
         {
@@ -64,10 +64,10 @@ namespace XmlEditorPlugin
             ImageList = new ImageList();
             // Icons are added in the order Unlock, Lock, Folder, Action, so image indices 0 to 3
             // used elsewhere depend on this order.
-            ImageList.Images.Add("Unlock", Func.ResizeImage(Image.FromFile(App.ResPath + "\\drawable\\icon\\unlock32.png"), 20, 20));
-            ImageList.Images.Add("Lock", Func.ResizeImage(Image.FromFile(App.ResPath + "\\drawable\\icon\\lock32.png"), 20, 20));
-            ImageList.Images.Add("Folder", Func.ResizeImage(Image.FromFile(App.ResPath + "\\drawable\\icon\\folder32.png"), 20, 20));
-            ImageList.Images.Add("Action", Func.ResizeImage(Image.FromFile(App.ResPath + "\\drawable\\icon\\item32.png"), 20, 20));
+            ImageList.Images.Add("Unlock", Func.ResizeImage(Image.FromFile(App.ResPath + "/drawable/icon/unlock32.png"), 20, 20));
+            ImageList.Images.Add("Lock", Func.ResizeImage(Image.FromFile(App.ResPath + "/drawable/icon/lock32.png"), 20, 20));
+            ImageList.Images.Add("Folder", Func.ResizeImage(Image.FromFile(App.ResPath + "/drawable/icon/folder32.png"), 20, 20));
+            ImageList.Images.Add("Action", Func.ResizeImage(Image.FromFile(App.ResPath + "/drawable/icon/item32.png"), 20, 20));
             AfterLabelEdit += MyTreeView_AfterLabelEdit;
             BeforeLabelEdit += MyTreeView_BeforeLabelEdit;
             MouseClick += MyTreeView_MouseClick;
@@ -112,6 +112,7 @@ namespace XmlEditorPlugin
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);
+            if (_loading) return;
             // Only a real change updates the model and raises SeqChanged; re-checking a node to
             // its current value does nothing.
             if ((e.Node.Tag as SeqNode).Enabled != e.Node.Checked)
@@ -128,6 +129,7 @@ namespace XmlEditorPlugin
             // and WndProc all assume it exists.
             Nodes.Clear();
             BeginUpdate();
+            _loading = true;
             _lock = seqParserV1.Sequence.Lock;
             AddAction(seqParserV1.Sequence, Nodes);
             if(_lock)
@@ -146,6 +148,7 @@ namespace XmlEditorPlugin
             ExpandAll();
             
             RefreshStateImage();
+            _loading = false;
             EndUpdate();
         }
 
@@ -160,18 +163,18 @@ namespace XmlEditorPlugin
                 ContextMenuStrip mPopupMenu = new ContextMenuStrip();
                 if (node.Tag is SeqFolder)
                 {
-                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_folder"), Image.FromFile(App.ResPath + "\\drawable\\icon\\folder32.png")));
-                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_action"), Image.FromFile(App.ResPath + "\\drawable\\icon\\item32.png")));
+                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_folder"), Image.FromFile(App.ResPath + "/drawable/icon/folder32.png")));
+                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_action"), Image.FromFile(App.ResPath + "/drawable/icon/item32.png")));
                     // The root folder cannot be deleted from the menu; the check compares the
                     // displayed text with "Root".
                     if (node.Text != "Root")
-                        mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("delete"), Image.FromFile(App.ResPath + "\\drawable\\icon\\delete32.png")));
+                        mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("delete"), Image.FromFile(App.ResPath + "/drawable/icon/delete32.png")));
                 }
                 else
                 {
-                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_folder"), Image.FromFile(App.ResPath + "\\drawable\\icon\\folder32.png")));
-                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_action"), Image.FromFile(App.ResPath + "\\drawable\\icon\\item32.png")));
-                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("delete"), Image.FromFile(App.ResPath + "\\drawable\\icon\\delete32.png")));
+                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_folder"), Image.FromFile(App.ResPath + "/drawable/icon/folder32.png")));
+                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("add_action"), Image.FromFile(App.ResPath + "/drawable/icon/item32.png")));
+                    mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("delete"), Image.FromFile(App.ResPath + "/drawable/icon/delete32.png")));
                     mPopupMenu.Items.Add(new ToolStripMenuItem(LanguageHelp.GetString("change_key")));
                 }
                 // A fresh menu is built for each right click, and menu items are matched by
@@ -339,6 +342,8 @@ namespace XmlEditorPlugin
                 {
                     (e.Node.Tag as SeqAction).Key = e.Label.Trim();
                     _rename = true;
+                    if (SeqChanged != null)
+                        SeqChanged();
                 }
             }
             else _rename = true;

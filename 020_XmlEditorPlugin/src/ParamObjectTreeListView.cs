@@ -21,10 +21,11 @@ namespace XmlEditorPlugin
         {
             // Image keys "0" to "3" must match the keys used by the checkbox ImageGetter and
             // CellClick, so Init has to run before rows are shown.
-            TreeListView.SmallImageList.Images.Add("0", Image.FromFile(Global.GUIHelp.App.ResPath + "\\drawable\\icon\\uncheck.png"));
-            TreeListView.SmallImageList.Images.Add("1", Image.FromFile(Global.GUIHelp.App.ResPath + "\\drawable\\icon\\checked.png"));
-            TreeListView.SmallImageList.Images.Add("2", Image.FromFile(Global.GUIHelp.App.ResPath + "\\drawable\\icon\\uncheck_red.png"));
-            TreeListView.SmallImageList.Images.Add("3", Image.FromFile(Global.GUIHelp.App.ResPath + "\\drawable\\icon\\checked_red.png"));
+            TreeListView.SmallImageList = new ImageList();
+            TreeListView.SmallImageList.Images.Add("0", Image.FromFile(Global.GUIHelp.App.ResPath + "/drawable/icon/uncheck.png"));
+            TreeListView.SmallImageList.Images.Add("1", Image.FromFile(Global.GUIHelp.App.ResPath + "/drawable/icon/checked.png"));
+            TreeListView.SmallImageList.Images.Add("2", Image.FromFile(Global.GUIHelp.App.ResPath + "/drawable/icon/uncheck_red.png"));
+            TreeListView.SmallImageList.Images.Add("3", Image.FromFile(Global.GUIHelp.App.ResPath + "/drawable/icon/checked_red.png"));
 
             SetupColumns();
 

@@ -2,7 +2,7 @@ using Global.GUIHelp;
 using System.IO;
 
 using Renbevia.ServerHelp;
-using Renbevia.ServerHelp.SpatlibHelp;
+using static Renbevia.ServerHelp.SpatlibHelp;
 
 
 namespace XmlEditorPlugin

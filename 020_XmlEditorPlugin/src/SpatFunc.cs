@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Renbevia.ServerHelp.SpatlibHelp;
+using static Renbevia.ServerHelp.SpatlibHelp;
 
 namespace XmlEditorPlugin
 {
@@ -10,7 +10,7 @@ namespace XmlEditorPlugin
     class SpatFunc
     {
         private string _name;
-        private List<SpatAction> _actionList;
+        private List<Renbevia.ServerHelp.SpatlibHelp.SpatAction> _actionList;
         private Renbevia.ServerHelp.SpatlibHelp.SpatFunc _self;
 
         public string Name
@@ -18,7 +18,7 @@ namespace XmlEditorPlugin
             get { return _name; }
         }
 
-        public List<SpatAction> ActionList
+        public List<Renbevia.ServerHelp.SpatlibHelp.SpatAction> ActionList
         {
             get { return _actionList; }
         }

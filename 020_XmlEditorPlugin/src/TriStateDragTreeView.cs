@@ -19,9 +19,9 @@ namespace XmlEditorPlugin
             base.Init();
             StateImageList = new ImageList();
 
-            StateImageList.Images.Add("Checked", Image.FromFile(App.ResPath + @"\drawable\icon\checked.png"));
-            StateImageList.Images.Add("Unchecked", Image.FromFile(App.ResPath + @"\drawable\icon\uncheck.png"));
-            StateImageList.Images.Add("Indeterminate", Image.FromFile(App.ResPath + @"\drawable\icon\Indeterminate.png"));
+            StateImageList.Images.Add("Checked", Image.FromFile(App.ResPath + @"/drawable/icon/checked.png"));
+            StateImageList.Images.Add("Unchecked", Image.FromFile(App.ResPath + @"/drawable/icon/uncheck.png"));
+            StateImageList.Images.Add("Indeterminate", Image.FromFile(App.ResPath + @"/drawable/icon/Indeterminate.png"));
 
             StateImageList.Images.SetKeyName(0, CheckState.Checked.ToString());
             StateImageList.Images.SetKeyName(1, CheckState.Unchecked.ToString());

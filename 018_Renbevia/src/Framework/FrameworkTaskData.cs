@@ -1007,7 +1007,7 @@ namespace Renbevia.Framework
             // keyed DUT1, DUT2 and so on.
             if (OptionHelper.Instance.SaveDataToFile)
             {
-                string fn = Path.GetFullPath(Path.Combine(newDir, DutManagerHelper.Instance.DutHelper[_id].ReportFileName));
+                string fn = Path.GetFullPath(Path.Combine(DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Dir, DutManagerHelper.Instance.DutHelper[_id].ReportFileName));
                 string iniPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sys\\latest_path.txt");
                 WritePrivateProfileString("ReportFilePath", string.Format("DUT{0}", _id + 1), fn, iniPath);
             }

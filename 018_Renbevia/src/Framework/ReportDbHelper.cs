@@ -8,8 +8,6 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.Text.RegularExpressions;
 
-using Renbevia.FrameworkTask;
-using Renbevia.Complex;
 using Renbevia.Option;
 using Renbevia.ServerHelp;
 
@@ -411,6 +409,11 @@ namespace Renbevia.Framework
             {
                 return;
             }
+            // Saving may have been switched on after Init ran with it off: open the database now.
+            if (_conn == null && !Init())
+            {
+                return;
+            }
             _trans = _conn.BeginTransaction();
         }
         /// <summary>
@@ -451,11 +454,11 @@ namespace Renbevia.Framework
             var re = new Regex("[\\\\/:*?\"<>|]");
             nameKey = re.Replace(nameKey, "");
             // The name is key, start time and either Pass or the error code as 8 hex digits.
-            // Example: "SN123 2024_01_05_03_04_05 0000001F.csv". "hh" is the 12-hour clock, so
-            // morning and evening runs can produce the same time text.
+            // Example: "SN123 2024_01_05_15_04_05 0000001F.csv", on the 24-hour clock like the
+            // log folder's name.
             DutManagerHelper.Instance.DutHelper[_id].ReportFileName
                 = string.Format("{0} {1} {2}.csv", nameKey,
-                Convert.ToDateTime(_result.start_time).ToString("yyyy_MM_dd_hh_mm_ss"),
+                Convert.ToDateTime(_result.start_time).ToString("yyyy_MM_dd_HH_mm_ss"),
                 _result.error_code == 0 ? "Pass" : string.Format("{0:X8}", _result.error_code));
             string fileName = Path.Combine(DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Dir,
                 DutManagerHelper.Instance.DutHelper[_id].ReportFileName);
@@ -582,9 +585,11 @@ namespace Renbevia.Framework
         /// </summary>
         bool CreateDatabase()
         {
-            // The file sits in a "Log" subfolder of LogPath. That folder must already exist,
-            // because CreateFile does not create directories.
-            _dbPath = Path.Combine(OptionHelper.Instance.LogPath, String.Format("Log\\TRD_DUT{0}.db", _id + 1));
+            // The file sits in a "Log" subfolder of LogPath, created here because CreateFile does
+            // not create directories. The path is handed to the SQLite library as it is, so it is
+            // built with the system's separator.
+            _dbPath = Path.Combine(OptionHelper.Instance.LogPath, "Log", String.Format("TRD_DUT{0}.db", _id + 1));
+            Directory.CreateDirectory(Path.GetDirectoryName(_dbPath));
             if (!File.Exists(_dbPath))
             {
                 SQLiteConnection.CreateFile(_dbPath);

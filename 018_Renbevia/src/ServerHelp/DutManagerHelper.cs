@@ -88,7 +88,7 @@ namespace Renbevia.ServerHelp
 
 		private void OnSetSNFromRobot(object sender, AppEventArgs e)
 		{
-			OptionHelper.Instance.SNfromRobot = (string)e.Data;
+			OptionHelper.Instance.SNFromRobot = (string)e.Data;
 			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckSetSNFromRobot, null, EventState.Ok, e.Data, "OK"));
 		}
 

@@ -26,6 +26,15 @@ namespace Renbevia.ServerHelp
         AppFrameworkLossUpdate,
         AppMesConnected,
         AppFrameworkDutInfo,
-        AppUpdateSetting
+        AppUpdateSetting,
+        None,
+        EPOUTPUT_REGIST,
+        // The names other parts use for the same events.
+        TEST_START = AppFrameworkStart,
+        Working = AppFrameworkStart,
+        TASKSTATUS = AppFrameworkStatus,
+        TASKRESULT = AppFrameworkResult,
+        AppFramework = AppFrameworkEnd,
+        ENDSESSION = AppFrameworkEndEnd
     }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using Global.GUIHelp;
 using Renbevia.IUI;
-using Renbevia.InstrumentHelp;
 
 
 namespace Renbevia.ServerHelp

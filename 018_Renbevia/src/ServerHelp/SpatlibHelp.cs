@@ -100,8 +100,7 @@ namespace Renbevia.ServerHelp
 
         /// <summary>
         /// Walks the native arrays by fixed stride: function i is at lpFuncList + i ×
-        /// sizeof(SPAT_FUNCTION), and actions are found the same way. ToInt32 truncates pointers,
-        /// so this only holds in a 32-bit process.
+        /// sizeof(SPAT_FUNCTION), and actions are found the same way.
         /// </summary>
         private SpatInfo ParserInfo(AppSpatLibImporter.SPATLIB_INFO input)
         {
@@ -118,13 +117,13 @@ namespace Renbevia.ServerHelp
             info.data.funcList = new List<SpatFunc>();
             for (int i = 0; i < spatData.u32Count; ++i)
             {
-                AppSpatLibImporter.SPAT_FUNCTION spatFunc = (AppSpatLibImporter.SPAT_FUNCTION)Marshal.PtrToStructure(new IntPtr(spatData.lpFuncList.ToInt32() + functionSize * i), typeof(AppSpatLibImporter.SPAT_FUNCTION));
+                AppSpatLibImporter.SPAT_FUNCTION spatFunc = (AppSpatLibImporter.SPAT_FUNCTION)Marshal.PtrToStructure(IntPtr.Add(spatData.lpFuncList, functionSize * i), typeof(AppSpatLibImporter.SPAT_FUNCTION));
                 SpatFunc func = new SpatFunc();
                 func.funcName = spatFunc.lpFnName;
                 func.actionList = new List<SpatAction>();
                 for (int j = 0; j < spatFunc.u32Count; ++j)
                 {
-                    AppSpatLibImporter.SPAT_ACTION spatAction = (AppSpatLibImporter.SPAT_ACTION)Marshal.PtrToStructure(new IntPtr(spatFunc.lpActionList.ToInt32() + actionSize * j), typeof(AppSpatLibImporter.SPAT_ACTION));
+                    AppSpatLibImporter.SPAT_ACTION spatAction = (AppSpatLibImporter.SPAT_ACTION)Marshal.PtrToStructure(IntPtr.Add(spatFunc.lpActionList, actionSize * j), typeof(AppSpatLibImporter.SPAT_ACTION));
                     SpatAction action = new SpatAction();
                     action.className = Marshal.PtrToStringUni(spatAction.lpClassName);
                     action.actionName = Marshal.PtrToStringUni(spatAction.lpActionName);

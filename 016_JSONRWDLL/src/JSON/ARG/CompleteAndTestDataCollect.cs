@@ -3,7 +3,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
 using JSON_RW_DLL.JSON.RET;
 using Newtonsoft.Json;
-using JSONPostSendReceive;
 
 
 namespace JSON_RW_DLL.JSON.ARG

@@ -1,0 +1,9 @@
+namespace Renbevia.IUI
+{
+    /// <summary>
+    /// A trace view plug-in.
+    /// </summary>
+    public interface IUiTrace
+    {
+    }
+}

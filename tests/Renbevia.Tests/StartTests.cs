@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using Global.GUIHelp;
+using Renbevia.Remote;
+using Xunit;
+
+namespace Renbevia.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void CommandLineTakesNothingOrAnExistingSeqFileAndRefusesTheRest()
+        {
+            string seq = Path.Combine(Path.GetTempPath(), "cmd" + Guid.NewGuid().ToString("N") + ".SEQ");
+            File.WriteAllText(seq, "<Sequence/>");
+            Assert.True(RemoteCenter.Instance.Init(new string[0]));
+            Assert.False(RemoteCenter.Instance.Init(new[] { "bogus" }));
+            Assert.False(RemoteCenter.Instance.Init(new[] { seq + ".missing.SEQ" }));
+            Assert.False(RemoteCenter.Instance.Init(new[] { seq, seq }));
+
+            string loaded = null;
+            App.Instance.AppEvent[0].RegistEvent(EventId.LoadSeqExternal, (s, e) => loaded = (string)e.Data);
+            Assert.True(RemoteCenter.Instance.Init(new[] { seq }));
+            Assert.True(App.SeqFileMode);
+            Assert.Null(loaded);
+            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.UI_READY));
+            Assert.Equal(seq, loaded);
+        }
+
+        [Fact]
+        public void ALanguageWithoutATableFallsBackToEnglishAndAnUnknownKeyStaysAsItIs()
+        {
+            LanguageHelp.Instance.Language = Renbevia.Option.Language.zh_CN;
+            LanguageHelp.Instance.Init();
+            Assert.Equal("Save", LanguageHelp.GetString("save"));
+            Assert.Equal("no_such_key", LanguageHelp.GetString("no_such_key"));
+        }
+
+        [Fact]
+        public void ASecondInstanceIsRefused()
+        {
+            string name = "RenbeviaTest" + Guid.NewGuid().ToString("N");
+            Assert.True(Instance.IsFirst(name));
+            Assert.False(Instance.IsFirst(name));
+        }
+    }
+}
