@@ -272,7 +272,7 @@ namespace CommonSettingPlugin
             drawFormat.Alignment = StringAlignment.Near;
             drawFormat.LineAlignment = StringAlignment.Center;
             FamilyFontInfo fontInfo = (FamilyFontInfo)((ComboBox)sender).Items[e.Index];
-            string fontString = fontInfo.FontName;
+            string fontString = fontInfo.FontName ?? fontInfo.FontFamily.Name;
             
             Graphics g = e.Graphics;
 

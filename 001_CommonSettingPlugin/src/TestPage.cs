@@ -46,6 +46,7 @@ namespace CommonSettingPlugin
             checkBox_saveDataDatabase.Checked = OptionHelper.Instance.SaveDataToDatabase;
             checkBox_autoStart.Checked = OptionHelper.Instance.AutoStart;
             checkBox_Break.Checked = OptionHelper.Instance.LoopBreak;
+            checkBox_Break_CheckedChanged(checkBox_Break, EventArgs.Empty);
             textBox_MaxTimes.Text = OptionHelper.Instance.LoopMaxTimes.ToString();
 
             // These boxes are locked while MES is active, but ApplyData still writes back the

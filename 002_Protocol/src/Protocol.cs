@@ -384,11 +384,10 @@ namespace Protocol
         }
         public void OnResponse(object sender, AppEventArgs e)
         {
-            // The handler expects at least four entries in e.Reserved. A shorter array throws
-            // IndexOutOfRangeException.
+            // One entry per configured DUT.
             TestResult[] tmpResult = (TestResult[])e.Reserved;
             string str = "";
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < tmpResult.Length; i++)
             {
                 string end = "{0}: {1}, {2}, {3}, {4}, {5}, {6}, {7}";
                 // Each line reads "index: status, SN1, error_code, repair_code, start_time,
@@ -396,7 +395,7 @@ namespace Protocol
                 string tmp = String.Format(end, i, tmpResult[i].status, tmpResult[i].SN1,
                     tmpResult[i].error_code, tmpResult[i].repair_code, tmpResult[i].start_time, tmpResult[i].end_time, tmpResult[i].error_item);
                 str += tmp;
-                if (i != 3)
+                if (i != tmpResult.Length - 1)
                 {
                     str += ";\r\n";
                 }

@@ -289,9 +289,8 @@ namespace SocketServer
                     BinaryWriter writer = new BinaryWriter(myClient.GetStream());
                     writer.Write(byteList.ToArray());
                     writer.Flush();
-
-                    isSending = false;
                 }
+                SendNextQueued();
             }
             catch (Exception ex)
             {

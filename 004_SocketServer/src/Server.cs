@@ -58,7 +58,7 @@ namespace SocketServer
                 {
                     serverListener.Stop();
                 }
-                _instance = null;
+                serverListener = null;
                 OnErrorReceived("startListen", ex);
             }
         }
@@ -72,6 +72,7 @@ namespace SocketServer
             if(serverListener!=null)
             {
                 serverListener.Stop();
+                serverListener = null;
             }
         }
 

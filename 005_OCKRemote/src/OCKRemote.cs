@@ -354,7 +354,7 @@ namespace OCKRemote
             App.Instance.AppEvent[(int)AppEventModuleId.APP].CallEvent(this,
                  new AppEventArgs(Global.GUIHelp.EventId.SCRIPT_WARE_SAVEFILE, null, EventState.DATA, _seqPath, null));
 
-            string path = Application.StartupPath;
+            string path = AppDomain.CurrentDomain.BaseDirectory;
             path = Path.Combine(path, "App", "SpatLib");
 
             if (!DutManagerHelper.Instance.LoadSeqFile(path, _seqPath))

@@ -41,7 +41,7 @@ namespace Remote
                 ProtocolList.Instance();
                 Server.Instance.DataReceived += new EventHandler<SocketServerDataArrivalEventArgs>(OnDataArrived);
                 //注册响应事件
-                App.Instance.AppEvent[(int)AppType.Socket].RegistEvent(EventId.TraceCheckResult, OnResponse);
+                App.Instance.AppEvent[(int)AppType.Socket].RegistEvent(Protocol.EventId.Response, OnResponse);
                 OptionHelper.PropertyChanged += new PropertyChangedEventHandler(OptionHelper_PropertyChanged);
             }
             catch (Exception)

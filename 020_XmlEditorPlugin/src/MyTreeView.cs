@@ -182,6 +182,8 @@ namespace XmlEditorPlugin
                 node.ContextMenuStrip = mPopupMenu;
                 mPopupMenu.ItemClicked += (oo, ee) =>
                     {
+                        // Closed first: under Mono a menu stays open over a dialog shown from here.
+                        mPopupMenu.Close();
                         string txt = ee.ClickedItem.Text;
                         if (txt == LanguageHelp.GetString("add_folder"))
                             AddFolder(node);

@@ -31,6 +31,8 @@ namespace Renbevia.Tests
         public FrameworkFixture()
         {
             Directory.CreateDirectory(Dir);
+            // The build makes out/sys (for latest_path.txt); the copy of out/ leaves empty folders out.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sys"));
             Directory.SetCurrentDirectory(Dir);
             string skin = "";
             OptionHelper.Instance.Init(ref skin);
@@ -48,7 +50,16 @@ namespace Renbevia.Tests
         }
     }
 
-    public class FrameworkTests : IClassFixture<FrameworkFixture>
+    /// <summary>
+    /// The tests that run the framework share one start of it (its bus handlers stay registered).
+    /// </summary>
+    [CollectionDefinition("Framework")]
+    public class FrameworkCollection : ICollectionFixture<FrameworkFixture>
+    {
+    }
+
+    [Collection("Framework")]
+    public class FrameworkTests
     {
         private readonly FrameworkFixture _fw;
 
@@ -71,32 +82,32 @@ namespace Renbevia.Tests
         }
 
         /// <summary>
-        /// Starts DUT 1 and waits for the end of the given number of runs; returns the result
-        /// event of each. onStatus sees the status events of the runs.
+        /// Starts the DUT (DUT 1 unless told) and waits for the end of the given number of runs;
+        /// returns the result event of each. onStatus sees the status events of the runs.
         /// </summary>
-        private List<AppEventArgs> Run(int runs, Action<AppEventArgs> onStatus = null)
+        private List<AppEventArgs> Run(int runs, Action<AppEventArgs> onStatus = null, int dut = 0)
         {
             var results = new List<AppEventArgs>();
             var done = new CountdownEvent(runs);
             bool active = true;
             App.Instance.AppEvent[EventType.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkResult, (s, e) =>
             {
-                if (active && (int)e.SubId == 0)
+                if (active && (int)e.SubId == dut)
                     lock (results) results.Add(e);
             });
             App.Instance.AppEvent[EventType.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkEnd, (s, e) =>
             {
-                if (active && (int)e.SubId == 0 && !done.IsSet)
+                if (active && (int)e.SubId == dut && !done.IsSet)
                     done.Signal();
             });
             App.Instance.AppEvent[EventType.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkStatus, (s, e) =>
             {
-                if (active && (int)e.SubId == 0 && onStatus != null)
+                if (active && (int)e.SubId == dut && onStatus != null)
                     onStatus(e);
             });
             try
             {
-                DutManagerHelper.Instance.StartDut(0);
+                DutManagerHelper.Instance.StartDut(dut);
                 Assert.True(done.Wait(60000), "the runs did not end");
             }
             finally
@@ -228,6 +239,25 @@ namespace Renbevia.Tests
             Assert.Equal(3, OptionHelper.Instance.DutOption[0].LoopCount);
             Assert.Equal(tests + 3, OptionHelper.Instance.DutOption[0].TestCount);
             Assert.False(DutManagerHelper.Instance.IsRunning(0));
+        }
+
+        [Fact]
+        public void SavingToTheDatabaseSwitchedOnAfterADutStartedIsDoneAtItsNextRun()
+        {
+            Load(_fw.DefaultSeq);
+            OptionHelper.Instance.SaveDataToDatabase = false;
+            OptionHelper.Instance.DutCount = 2;
+            try
+            {
+                OptionHelper.Instance.SaveDataToDatabase = true;
+                Assert.Equal(EventState.AppFrameworkResultPass, Run(1, null, 1)[0].State);
+                string db = Path.Combine(_fw.Dir, "Log", "TRD_DUT2.db");
+                Assert.Equal(1L, Convert.ToInt64(Scalar(db, "select count(*) from test_result")));
+            }
+            finally
+            {
+                OptionHelper.Instance.DutCount = 1;
+            }
         }
 
         [Fact]

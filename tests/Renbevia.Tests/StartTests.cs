@@ -11,7 +11,15 @@ namespace Renbevia.Tests
         [Fact]
         public void CommandLineTakesNothingOrAnExistingSeqFileAndRefusesTheRest()
         {
-            string seq = Path.Combine(Path.GetTempPath(), "cmd" + Guid.NewGuid().ToString("N") + ".SEQ");
+            // Fresh options: no protocol server, no OCK remote.
+            string dir = Path.Combine(Path.GetTempPath(), "cmd" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string old = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(dir);
+            string skin = "";
+            Renbevia.Option.OptionHelper.Instance.Init(ref skin);
+            Directory.SetCurrentDirectory(old);
+            string seq = Path.Combine(dir, "My.SEQ");
             File.WriteAllText(seq, "<Sequence/>");
             Assert.True(RemoteCenter.Instance.Init(new string[0]));
             Assert.False(RemoteCenter.Instance.Init(new[] { "bogus" }));
@@ -25,6 +33,9 @@ namespace Renbevia.Tests
             Assert.Null(loaded);
             App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.UI_READY));
             Assert.Equal(seq, loaded);
+
+            Assert.True(RemoteCenter.Instance.Init(new string[0]));
+            Assert.False(App.SeqFileMode);
         }
 
         [Fact]

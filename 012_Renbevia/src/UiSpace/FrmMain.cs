@@ -9,7 +9,9 @@ namespace Renbevia.UiSpace
     /// The main window: the title bar with the close button, a bar with one button per page, and
     /// the pages (the home page first). Pressing F2, F3 or F4 in it raises that key's id on
     /// channel 0; closing it first raises WindowClosing on channel 0, and a handler that sets
-    /// e.State to Cancel keeps it open.
+    /// e.State to Cancel keeps it open. A change of page is raised on channel 0 as Protocol's
+    /// UINotification (UI_Close of the old page, UI_Open of the new), which the robot protocol
+    /// broadcasts.
     /// </summary>
     public class FrmMain : FrmDesktop
     {
@@ -97,6 +99,7 @@ namespace Renbevia.UiSpace
 
         public void ShowPage(int index)
         {
+            int old = _pages.CurrentIndex;
             _pages.CurrentIndex = index;
             foreach (Control c in _pageBar.Controls)
             {
@@ -104,6 +107,20 @@ namespace Renbevia.UiSpace
                 if (button != null && button.Checkable)
                     button.Checked = button.ID == index;
             }
+            if (_pages.CurrentIndex != old)
+            {
+                App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.UINotification, null, EventState.UI_Close, PageState(old)));
+                App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.UINotification, null, EventState.UI_Open, PageState(index)));
+            }
+        }
+
+        /// <summary>
+        /// The page as the robot protocol names it: the home page, or a plug-in workspace (the
+        /// sequence editor).
+        /// </summary>
+        private static Protocol.UIState PageState(int index)
+        {
+            return index == 0 ? Protocol.UIState.UI_HOME : Protocol.UIState.UI_SEQ;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

@@ -7,7 +7,12 @@ namespace Renbevia.UiSpace
     /// <summary>
     /// The user interface: Init prepares it (before the trace log exists), Start shows the main
     /// window and runs until it closes, Release ends what was started. When the window is up it
-    /// raises SPLASH_READY and UI_READY on channel 0; APP_EXIT closes it.
+    /// raises SPLASH_READY and UI_READY on channel 0; APP_EXIT closes it. For the robot protocol
+    /// it starts (StartSyncRequest) and stops (StopJigRequest) the DUT given in SubId,
+    /// FlashIntoRenbevia brings the window to the front on its home page, and the settings dialog
+    /// is reported as Protocol's UINotification (UI_Open, UI_Close of UI_SETTING). For the OCK remote
+    /// control SPLASH_CLOSE does the same, START_TEST and TEST_END start and stop the DUT in SubId,
+    /// and SCRIPT_WARE_SAVEFILE shows its sequence in the editor (LoadSeqExternal).
     /// </summary>
     public class UiHelp
     {
@@ -27,6 +32,13 @@ namespace Renbevia.UiSpace
         public void Init()
         {
             App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.APP_EXIT, OnAppExit);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.StartSyncRequest, (s, e) => Renbevia.ServerHelp.DutManagerHelper.Instance.StartDut((int)e.SubId));
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.StopJigRequest, (s, e) => Renbevia.ServerHelp.DutManagerHelper.Instance.StopDut((int)e.SubId));
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.FlashIntoRenbevia, OnFlashIntoRenbevia);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.SPLASH_CLOSE, OnFlashIntoRenbevia);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.START_TEST, (s, e) => Renbevia.ServerHelp.DutManagerHelper.Instance.StartDut((int)e.SubId));
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.TEST_END, (s, e) => Renbevia.ServerHelp.DutManagerHelper.Instance.StopDut((int)e.SubId));
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.SCRIPT_WARE_SAVEFILE, (s, e) => App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.LoadSeqExternal, null, EventState.Request, e.Data)));
         }
 
         public void Start()
@@ -42,6 +54,28 @@ namespace Renbevia.UiSpace
             {
                 Release(true);
                 return;
+            }
+            // The settings plug-in that ProHelp found opens as a dialog from the page bar; its
+            // options are applied only when it closes with OK.
+            Renbevia.IUI.IUiSetting setting = Renbevia.ServerHelp.ProHelp.Instance.PluginUiSetting;
+            if (setting != null)
+            {
+                setting.Init();
+                Button button = new Button();
+                button.Text = "SETTING";
+                button.Size = new System.Drawing.Size(100, 34);
+                button.Margin = new Padding(0);
+                button.FlatStyle = FlatStyle.Flat;
+                button.ForeColor = System.Drawing.Color.White;
+                button.Click += (s, e) =>
+                {
+                    setting.InitData();
+                    App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.UINotification, null, EventState.UI_Open, Protocol.UIState.UI_SETTING));
+                    if (setting.ShowDialog(_desktop) == DialogResult.OK)
+                        setting.ApplyData();
+                    App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.UINotification, null, EventState.UI_Close, Protocol.UIState.UI_SETTING));
+                };
+                _desktop.PageBar.Controls.Add(button);
             }
             _desktop.Shown += (s, e) =>
             {
@@ -69,6 +103,20 @@ namespace Renbevia.UiSpace
             if (desktop == null || desktop.IsDisposed)
                 return;
             desktop.BeginInvoke(new Action(desktop.Close));
+        }
+
+        private void OnFlashIntoRenbevia(object sender, AppEventArgs e)
+        {
+            FrmMain desktop = _desktop;
+            if (desktop == null || desktop.IsDisposed || !desktop.IsHandleCreated)
+                return;
+            desktop.BeginInvoke(new Action(() =>
+            {
+                if (desktop.WindowState == FormWindowState.Minimized)
+                    desktop.WindowState = FormWindowState.Normal;
+                desktop.ShowPage(0);
+                desktop.Activate();
+            }));
         }
     }
 }

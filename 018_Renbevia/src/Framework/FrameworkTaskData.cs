@@ -1001,7 +1001,8 @@ namespace Renbevia.Framework
             string dir = Path.GetDirectoryName(DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Dir);
             string date = DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Time.ToString("yyyy_MM_dd");
             string time = DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Time.ToString("HH_mm_ss");
-            string newDir = string.Format(@"{0}\{1}{2}_{3}", dir, status, date, time);
+            // Built with the system's separator: the zip tool of PackageLogs gets this path as it is.
+            string newDir = Path.Combine(dir, string.Format(@"{0}{1}_{2}", status, date, time));
             DutManagerHelper.Instance.DutHelper[_id].LogFolderHelper.Move(newDir);
             // The final report file path is recorded per station in an INI-format file under sys,
             // keyed DUT1, DUT2 and so on.
