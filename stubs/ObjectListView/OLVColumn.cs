@@ -1,7 +1,6 @@
 // Stand-in for BrightIdeasSoftware.OLVColumn (the ObjectListView library is not available here):
 // a column header that gets its cell text and image from the row's model object.
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace BrightIdeasSoftware
@@ -18,7 +17,6 @@ namespace BrightIdeasSoftware
         public AspectGetterDelegate AspectGetter { get; set; }
 
         /// <summary>Name of the model's property shown when there is no AspectGetter.</summary>
-        public string AspectName { get; set; }
 
         /// <summary>Gives the image for a model: an Image, or a key or index into SmallImageList.</summary>
         public ImageGetterDelegate ImageGetter { get; set; }
@@ -50,16 +48,6 @@ namespace BrightIdeasSoftware
             if (AspectGetter != null)
             {
                 return AspectGetter(model);
-            }
-            if (!string.IsNullOrEmpty(AspectName))
-            {
-                PropertyInfo prop = model.GetType().GetProperty(AspectName);
-                if (prop != null)
-                {
-                    return prop.GetValue(model, null);
-                }
-                FieldInfo field = model.GetType().GetField(AspectName);
-                return field != null ? field.GetValue(model) : null;
             }
             return null;
         }

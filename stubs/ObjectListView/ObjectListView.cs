@@ -105,11 +105,6 @@ namespace BrightIdeasSoftware
             BuildList();
         }
 
-        public virtual void AddObject(object model)
-        {
-            AddObjects(new object[] { model });
-        }
-
         public virtual void AddObjects(ICollection models)
         {
             if (models == null)
@@ -123,17 +118,6 @@ namespace BrightIdeasSoftware
         public virtual void ClearObjects()
         {
             SetObjects(null);
-        }
-
-        /// <summary>Redraws the row of the model with its current values.</summary>
-        public virtual void RefreshObject(object model)
-        {
-            OLVListItem item = ModelToItem(model);
-            if (item != null)
-            {
-                FillItem(item);
-                Invalidate(item.Bounds);
-            }
         }
 
         public OLVListItem SelectedItem
