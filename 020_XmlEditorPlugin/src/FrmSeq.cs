@@ -467,6 +467,8 @@ namespace XmlEditorPlugin
                         textBox_SeqPath.Text = sPath;
                         _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
                         _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
+                        // As after the Load button, the engine runs the sequence now shown.
+                        DutManagerHelper.Instance.LoadSeqFile(System.Windows.Forms.Application.StartupPath + @"\App\SpatLib", sPath);
                     }));
                 return;
             }
@@ -482,6 +484,7 @@ namespace XmlEditorPlugin
 
             _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
             _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
+            DutManagerHelper.Instance.LoadSeqFile(System.Windows.Forms.Application.StartupPath + @"\App\SpatLib", sPath);
         }
     }
 }

@@ -55,6 +55,19 @@ namespace Renbevia.UiSpace
                 Release(true);
                 return;
             }
+            // Each workspace that ProHelp finds in UI/Plugin becomes a page after the home page,
+            // with the caption and icon of its WorkspaceAttb.
+            Renbevia.ServerHelp.ProHelp.Instance.Init();
+            foreach (Renbevia.IUI.IUiWorkspace workspace in Renbevia.ServerHelp.ProHelp.Instance.Plugins)
+            {
+                Form page = (Form)workspace;
+                page.TopLevel = false;
+                workspace.Init();
+                int index = _desktop.AddPage(workspace.Attb.Name, page);
+                UsrBtnAnim button = (UsrBtnAnim)_desktop.PageBar.Controls[index];
+                button.LbImage = Func.ResizeImage(System.Drawing.Image.FromFile(App.ResPath + "/drawable/icon/" + workspace.Attb.Icon), 24, 24);
+                button.LbImageLayout = System.Drawing.ContentAlignment.MiddleLeft;
+            }
             // The settings plug-in that ProHelp found opens as a dialog from the page bar; its
             // options are applied only when it closes with OK.
             Renbevia.IUI.IUiSetting setting = Renbevia.ServerHelp.ProHelp.Instance.PluginUiSetting;
