@@ -454,7 +454,7 @@ namespace XmlEditorPlugin
             if (InvokeRequired)
             {
                 // On the Invoke path every step runs inside the delegate and the method returns.
-                // The direct path falls through to the two shared lines below.
+                // The direct path falls through to the shared lines below.
                 Invoke(new Action(
                     () =>
                     {
@@ -465,6 +465,7 @@ namespace XmlEditorPlugin
                             return;
                         }
                         textBox_SeqPath.Text = sPath;
+                        _changed = false;
                         _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
                         _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
                         // As after the Load button, the engine runs the sequence now shown.
@@ -480,6 +481,7 @@ namespace XmlEditorPlugin
                     return;
                 }
                 textBox_SeqPath.Text = sPath;
+                _changed = false;
             }
 
             _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);

@@ -62,11 +62,17 @@ namespace Renbevia.Tests
                     Assert.True(received.Wait(5000));
                     Assert.Equal("1,querystatus", Encoding.UTF8.GetString(got.Data));
 
+                    // When the protocol is joined to this server (other tests), it answers too:
+                    // the reply sent here is the one whose text is "1,Ready,OK".
                     server.Send(got.Sender, "1,Ready,OK");
-                    byte[] head = ReadExactly(stream, 8);
-                    Assert.Equal(new byte[] { 1, 2, 1, 0xFF }, new[] { head[0], head[1], head[2], head[3] });
-                    int length = BitConverter.ToInt32(head, 4);
-                    Assert.Equal("1,Ready,OK", Encoding.UTF8.GetString(ReadExactly(stream, length)));
+                    stream.ReadTimeout = 5000;
+                    string reply;
+                    do
+                    {
+                        byte[] head = ReadExactly(stream, 8);
+                        Assert.Equal(new byte[] { 1, 2, 1, 0xFF }, new[] { head[0], head[1], head[2], head[3] });
+                        reply = Encoding.UTF8.GetString(ReadExactly(stream, BitConverter.ToInt32(head, 4)));
+                    } while (reply != "1,Ready,OK");
                 }
             }
             finally
