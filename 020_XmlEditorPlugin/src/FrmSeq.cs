@@ -468,8 +468,6 @@ namespace XmlEditorPlugin
                         _changed = false;
                         _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
                         _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
-                        // As after the Load button, the engine runs the sequence now shown.
-                        DutManagerHelper.Instance.LoadSeqFile(System.Windows.Forms.Application.StartupPath + @"\App\SpatLib", sPath);
                     }));
                 return;
             }
@@ -486,7 +484,6 @@ namespace XmlEditorPlugin
 
             _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
             _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
-            DutManagerHelper.Instance.LoadSeqFile(System.Windows.Forms.Application.StartupPath + @"\App\SpatLib", sPath);
         }
     }
 }

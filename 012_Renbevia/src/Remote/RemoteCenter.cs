@@ -8,7 +8,7 @@ namespace Renbevia.Remote
     /// <summary>
     /// The command line and the remote controls. No argument starts normally; one argument
     /// naming an existing .SEQ file starts in sequence-file mode and, once the window is up,
-    /// raises LoadSeqExternal on channel 0 with the file's path. Anything else is refused.
+    /// loads it into the engine and raises LoadSeqExternal on channel 0 with the file's path. Anything else is refused.
     /// An accepted start joins the robot protocol server (Remote) once, and starts it when the
     /// SocketServer option is on: Remote itself only follows later changes of the option.
     /// With the OckRemote option on it joins the OCK remote control, which connects to the OCK
@@ -55,7 +55,11 @@ namespace Renbevia.Remote
         private void OnUiReady(object sender, AppEventArgs e)
         {
             if (SeqFile != null)
+            {
+                // The engine runs the sequence of the command line; the editor shows it.
+                Renbevia.ServerHelp.DutManagerHelper.Instance.LoadSeqFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App", "SpatLib"), SeqFile);
                 App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.LoadSeqExternal, null, EventState.Request, SeqFile));
+            }
         }
     }
 }
