@@ -28,6 +28,8 @@ namespace Renbevia.Tests
 
             string loaded = null;
             App.Instance.AppEvent[0].RegistEvent(EventId.LoadSeqExternal, (s, e) => loaded = (string)e.Data);
+            // As Program sets it: LoadSeqFile then reports on the DUT panel, not in a message box.
+            App.CmdLine = true;
             Assert.True(RemoteCenter.Instance.Init(new[] { seq }));
             Assert.True(App.SeqFileMode);
             Assert.Null(loaded);
