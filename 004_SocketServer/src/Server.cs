@@ -78,22 +78,21 @@ namespace SocketServer
 
         private void AcceptCallback(IAsyncResult ar)
         {
+            TcpListener listener = (TcpListener)ar.AsyncState;
             try
             {
-                TcpListener listener = (TcpListener)ar.AsyncState;
                 Client client = new Client(listener.EndAcceptTcpClient(ar));
                 client.Connected += OnConnected;
                 client.Disconnected += OnDisconnected;
                 client.DataArrived += OnDataArrived;
                 client.Connect();
-                listener.BeginAcceptTcpClient(AcceptCallback, listener);
             }
             catch (ObjectDisposedException)
             {
+                return;
             }
             catch (SocketException se)
             {
-                stop();
                 OnErrorReceived("Listen Socket", se);
             }
             catch (Exception ex)
@@ -101,6 +100,17 @@ namespace SocketServer
                 OnErrorReceived("Listen Socket", ex);
             }
 
+            try
+            {
+                listener.BeginAcceptTcpClient(AcceptCallback, listener);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (Exception ex)
+            {
+                OnErrorReceived("Listen Socket", ex);
+            }
         }
 
 
