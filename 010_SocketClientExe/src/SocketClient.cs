@@ -55,6 +55,7 @@ namespace SocketClientExe
             // connect tries, 3 s, 60 s of polling and 1 s. FlashIntoRenbevia is sent even if no
             // welcome reply came.
             Thread thread = new Thread(new ThreadStart(ThreadFunc));
+            thread.IsBackground = true;
             thread.Start();
 
             // Any Debugmode value above 0 shrinks the window and makes it almost invisible.
@@ -145,10 +146,10 @@ namespace SocketClientExe
                 return;
             }
 
-            Btn_QueryInfo.PerformClick();
+            this.Invoke((MethodInvoker)delegate { Btn_QueryInfo.PerformClick(); });
             // Gives the status reply 500 ms before the result query goes out.
             System.Threading.Thread.Sleep(500);
-            QueryTestResult.PerformClick();
+            this.Invoke((MethodInvoker)delegate { QueryTestResult.PerformClick(); });
         }
 
         #endregion
