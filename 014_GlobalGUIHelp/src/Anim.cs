@@ -73,7 +73,9 @@ namespace Global.GUIHelp
         {
             //计算动画的偏移量，作为动画的步长量
             this.xOffset = (this.EndPos.X - this.StartPos.X) / Interval;
+            if (this.xOffset == 0) this.xOffset = Math.Sign(this.EndPos.X - this.StartPos.X);
             this.yOffset = (this.EndPos.Y - this.StartPos.Y) / Interval;
+            if (this.yOffset == 0) this.yOffset = Math.Sign(this.EndPos.Y - this.StartPos.Y);
 
             //重置控件坐标和宽度为初始值
             this.TargetOB.Location = this.StartPos;
