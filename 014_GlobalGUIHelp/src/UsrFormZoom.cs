@@ -60,7 +60,7 @@ namespace Global.GUIHelp
                             // LParam packs screen coordinates as low and high 16 bits, so
                             // 0x00C80064 gives X 100, Y 200, which PointToClient then makes
                             // client-relative.
-                            vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                            vPoint = new Point((short)(m.LParam.ToInt64() & 0xFFFF), (short)(m.LParam.ToInt64() >> 16 & 0xFFFF));
                             vPoint = PointToClient(vPoint);
                             // Corners are tested before sides. Example with client size 527x287:
                             // (3,284) is bottom-left, (3,100) is left, (524,2) is top-right.
