@@ -140,6 +140,7 @@ public class MesClientTests
         Pass(N.GetKeypartConfig(U, L, K, SFC, "SO1", "ST1", "FT", null));
         Assert.True(C.UploadSFCKey(U, L, K, "FT", "SO1", SFC, "IMEI", "860000000000001", "1", ref msg), msg);
         Assert.Equal("860000000000001", (string)S.Last("AddSfcKey")["DATA_VALUE"]);
+        Assert.Equal("version-SFC1", N.ExternalKey(U, L, K, SFC, "RSA").DATA.list[0].version);
     }
 
     [Fact]

@@ -24,7 +24,7 @@ namespace JSON_RW_DLL.JSON.RET
 
         public class Data
         {
-            private List<Info> list { get; set; }
+            public List<Info> list { get; set; }
         }
 
         /// <summary>
