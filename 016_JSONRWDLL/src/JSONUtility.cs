@@ -411,10 +411,9 @@ namespace JSON_RW_DLL
                                             ",SCAN_MESSAGE:" + UserQtyList["SCAN_MESSAGE"].ToString() + "|";
                         }
 
-                        // Drops the trailing "|" after the last row. If DATA is an empty list,
-                        // strRefData is still null here, so this throws and the catch reports the
-                        // failure with " catch" appended.
-                        strRefData = strRefData.Substring(0, strRefData.Length - 1);
+                        // Drops the trailing "|" after the last row. If DATA is an empty list or
+                        // starts with an empty row, strRefData stays null and the call succeeds.
+                        if (strRefData != null) strRefData = strRefData.Substring(0, strRefData.Length - 1);
                         break;
                     }
                 }
