@@ -297,10 +297,10 @@ namespace JSON_RW_DLL
         {
             try
             {
-                // moduleidlist is not cleared with the other two. The caller has to clear it first
-                // for the indexes of all three boxes to match.
+                // All three boxes are cleared together so that their indexes match.
                 stationlist.Items.Clear();
                 stationidlist.Items.Clear();
+                moduleidlist.Items.Clear();
                 string resultvalue = null;
                 string strSendJson = null;
                 string strReceiveJson = null;
