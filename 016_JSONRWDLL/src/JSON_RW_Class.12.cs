@@ -555,7 +555,7 @@ namespace JSON_RW_DLL
 
         /// <summary>
         /// Validates the hash data for an SFC. An empty INFOS list means no check is needed, and
-        /// the method returns true.
+        /// the method returns true when RESULT is "PASS".
         /// </summary>
         public bool GetHashCodeBySFC(string parstrURL, string parstrLoginID, string parstrClientID, string sfc, ref string parrefstrMessage)
         {
@@ -578,8 +578,9 @@ namespace JSON_RW_DLL
                     else if (retitem.Key.ToString() == "MESSAGE") { parrefstrMessage = retitem.Value.ToString(); }
                     else if (retitem.Key.ToString() == "INFOS")
                     {
-                        // The method returns from inside this block, before RESULT is checked. If
-                        // INFOS comes before RESULT in the reply, RESULT is never read.
+                        // The method can return from inside this block, so RESULT is read here
+                        // first, wherever it comes in the reply.
+                        if (recvDictionary.ContainsKey("RESULT")) { tmpstrPASS = recvDictionary["RESULT"].ToString(); }
                         if (((List<object>)(retitem.Value)).Count != 0)
                         {
 
@@ -601,14 +602,14 @@ namespace JSON_RW_DLL
                                         // text, and both are treated as missing hash data.
                                         if (tmpitem.Value.ToString() == "null") { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " 没有HASH值信息"; return false ; }
                                         else if (tmpitem.Value.ToString().Trim() == "") { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " 没有HASH值信息"; return false; }
-                                        else if (tmpitem.Value.ToString().Trim().Length == 128 || tmpitem.Value.ToString().Trim().Length == 4000) { parrefstrMessage = parrefstrMessage + "   HASH值:" + tmpitem.Value.ToString(); return true; }
+                                        else if (tmpitem.Value.ToString().Trim().Length == 128 || tmpitem.Value.ToString().Trim().Length == 4000) { parrefstrMessage = parrefstrMessage + "   HASH值:" + tmpitem.Value.ToString(); return tmpstrPASS == "PASS"; }
                                         else { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " HASH值长度为" + tmpitem.Value.ToString().Trim().Length.ToString()+ "，不符合128位和4000位标准"; return false; }
                                     }
                                 }
                             }
 
                         }
-                        else { parrefstrMessage = "SFC:"+ sfc+ " 不需要检验HASH值,跳过校验HASH值..."; return true; }
+                        else { if (tmpstrPASS != "PASS") { return false; } parrefstrMessage = "SFC:"+ sfc+ " 不需要检验HASH值,跳过校验HASH值..."; return true; }
                         
                     }
                 }
@@ -648,6 +649,7 @@ namespace JSON_RW_DLL
                     else if (retitem.Key.ToString() == "MESSAGE") { parrefstrMessage = retitem.Value.ToString(); }
                     else if (retitem.Key.ToString() == "INFOS")
                     {
+                        if (recvDictionary.ContainsKey("RESULT")) { tmpstrPASS = recvDictionary["RESULT"].ToString(); }
                         if (((List<object>)(retitem.Value)).Count != 0)
                         {
 
@@ -662,14 +664,14 @@ namespace JSON_RW_DLL
                                     if (tmpitem.Key == "remark") {
                                         if (tmpitem.Value.ToString() == "null") { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " 没有HASH值信息"; return false; }
                                         else if (tmpitem.Value.ToString().Trim() == "") { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " 没有HASH值信息"; return false; }
-                                        else if (tmpitem.Value.ToString().Trim().Length == 4000) { parrefstrMessage = parrefstrMessage + "   HASH值:" + tmpitem.Value.ToString(); return true; }
+                                        else if (tmpitem.Value.ToString().Trim().Length == 4000) { parrefstrMessage = parrefstrMessage + "   HASH值:" + tmpitem.Value.ToString(); return tmpstrPASS == "PASS"; }
                                         else { parrefstrMessage = parrefstrMessage + "   SFC:" + sfc + " HASH值长度为" + tmpitem.Value.ToString().Trim().Length.ToString() + "，不符合4000位标准"; return false; }
                                     }
                                 }
                             }
 
                         }
-                        else { parrefstrMessage = "SFC:" + sfc + " 不需要检验HASH值,跳过校验HASH值..."; return true; }
+                        else { if (tmpstrPASS != "PASS") { return false; } parrefstrMessage = "SFC:" + sfc + " 不需要检验HASH值,跳过校验HASH值..."; return true; }
                     }
                 }
                 if (tmpstrPASS != "PASS")
