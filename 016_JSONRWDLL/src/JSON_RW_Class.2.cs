@@ -143,8 +143,6 @@ namespace JSON_RW_DLL
                                     String labelname = martixLabel[i];
                                     parrefstrGetPortLabelName += ";" + portname + "#" + parstrProduct + "-" + labelname;
                                 }
-                                if (martixLabel[i] != null && martixLabel[i].ToUpper().Contains(".LAB"))
-                                    i += 1;
                             }
 
                         }
