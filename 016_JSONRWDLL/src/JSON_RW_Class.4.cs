@@ -441,6 +441,7 @@ namespace JSON_RW_DLL
                 dictobjdata.Add("NC_TYPE", parstrNCType);
                 dictobjdata.Add("FAIL_ITEM", parstrFailItem);
                 dictobjdata.Add("FAIL_VALUE", parstrFailValue);
+                dictobjdata.Add("TEST_TIME", parstrTestTime);
                 // BOARD_COUNT is passed as a string and sent as given, including null.
                 dictobjdata.Add("BOARD_COUNT", parBoardCount);
 

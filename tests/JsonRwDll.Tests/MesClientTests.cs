@@ -106,6 +106,8 @@ public class MesClientTests
         Pass(N.Complete(U, L, K, SFC, "SCH1", "ST1", "FT", "12", null, null, "1", null));
         Assert.Equal("12", (string)S.Last("Complete")["TEST_TIME"]);
         Pass(N.NcComplete(U, L, K, SFC, "SCH1", "ST1", "FT", "NC1", "Volt low", "1", "12", "Volt", "2.9", null, "1", null, null, null, null, null, null));
+        Assert.True(C.NC_Complete(U, L, K, "ST1", null, "SCH1", SFC, "1", "NC1", "Volt low", "Volt", "2.9", "13", "op1", "2", ref a, ref b, ref data, ref msg), msg);
+        Assert.Equal("13", (string)S.Last("NcComplete")["TEST_TIME"]);
         Pass(N.SplitStart(U, L, K, SFC, "ST1", "FT", "LINE1", "SO1", "SCH1", "2", "op1", null, null, null, null));
         Pass(N.ReworkToStation(U, L, K, SFC, "ST1", "FT", "REWORK", "1", "1", null, "ST0"));
         Pass(N.StationJumpJudge(U, L, K, SFC, "FT2", "1"));
