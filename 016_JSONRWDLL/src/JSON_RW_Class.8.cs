@@ -11,15 +11,14 @@ namespace JSON_RW_DLL
         /// Reads the input, fail and pass (OUT_QTY) counts for a shop order from the
         /// GetSfcSsCountTotal service. The three quantities come back as strings exactly as the
         /// server sent them, and a quantity is left untouched if its key is missing from the reply.
-        /// Returns true only when RESULT equals "PASS". Unlike the other methods here, the catch
-        /// block below writes no message and lets execution reach the final return true, so callers
-        /// cannot tell a thrown exception apart from success by the return value alone.
+        /// Returns true only when RESULT equals "PASS". As in the other methods here, a thrown
+        /// exception is reported in parrefstrMessage and the method returns false.
         /// </summary>
         public bool getShoporderQty(string parstrURL, string parstrLoginID, string parstrClientID, string parstrStationName,
                                     string parstrShoporderName, ref string parrefstrInputQty, ref string parrefstrFAILQty,
                                     ref string parrefstrPASSQty, ref string parrefstrMessage)
         {
-            // Any exception from posting, parsing or casting is swallowed here; see the method
+            // Any exception from posting, parsing or casting is caught here; see the method
             // comment for what the caller then sees.
             try
             {
@@ -84,9 +83,10 @@ namespace JSON_RW_DLL
                     return false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                parrefstrMessage = ex.Message + " catch";
+                return false;
             }
             return true;
         }
