@@ -137,9 +137,16 @@ namespace Renbevia.Framework
                     continue;
                 }
 
-                // GetTypes is outside the try, so an exception here is not caught by the skip
-                // above.
-                Type[] types = assembly.GetTypes();
+                // A file whose types cannot be resolved is skipped as well.
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 foreach (Type type in types)
                 {
                     if (IsLibValid(type, typeof(InstrumentInterface).FullName))
