@@ -473,7 +473,7 @@ namespace Renbevia.Framework
                     // are cleared; versions that differ are kept for the UI.
                     if (Regex.IsMatch(setting.rf.pDevInfo, @"EXPVER:.*CURVER:.*$"))
                     {
-                        Match match = Regex.Match(setting.rf.pDevInfo, @"EXPVER:(.*)CURVER:(.*)$");
+                        Match match = Regex.Match(setting.rf.pDevInfo, @"EXPVER:(.*?)\s*CURVER:(.*)$");
 
                         if (match.Groups[1].Value == match.Groups[2].Value)
                         {
