@@ -506,7 +506,8 @@ namespace Renbevia.Framework
         private void HandleDutEventAssert(CallbackData data)
         {
             AppFrameworkImporter.CALLBACKDATA_DUT_Event_Assert er = (AppFrameworkImporter.CALLBACKDATA_DUT_Event_Assert)data.data;
-            App.Instance.AppEvent[EventType.Framework].CallEvent(this, new AppEventArgs(EventId.AppFrameworkAssert, _id, EventState.AppFrameworkItemSort3, (int)er.eState, Marshal.PtrToStringAnsi(er.Data)));
+            App.Instance.AppEvent[EventType.Framework].CallEvent(this, new AppEventArgs(EventId.AppFrameworkAssert, _id, EventState.AppFrameworkItemSort3, (int)er.eState,
+                er.eState == AppFrameworkImporter.AssertState.ASSERT_STATE_DUMP_TERMINATED ? null : Marshal.PtrToStringAnsi(er.Data)));
             CallbackData cbData = new CallbackData();
             cbData.id = AppFrameworkImporter.CALLBACKDATA_TYPE.SPAT_LIB_CB_ITEM;
             AppFrameworkImporter.CALLBACKDATA_TEST_ITEM testItem = new AppFrameworkImporter.CALLBACKDATA_TEST_ITEM();
