@@ -16,14 +16,21 @@ namespace Renbevia.ServerHelp
             // File system redirection is turned off first, so the driver path resolves to the real
             // system directory when the process is 32-bit.
             Global.GUIHelp.Func.EnableFileRedirection(false);
-            string sys32 = System.Environment.SystemDirectory;
-            string sprddevfile = sys32 + @"\drivers\sprdvcom.sys";
-            if (!File.Exists(sprddevfile))
+            try
             {
-                return "";
+                string sys32 = System.Environment.SystemDirectory;
+                string sprddevfile = sys32 + @"\drivers\sprdvcom.sys";
+                if (!File.Exists(sprddevfile))
+                {
+                    return "";
+                }
+                FileVersionInfo sprddevinfo = FileVersionInfo.GetVersionInfo(sprddevfile);
+                return sprddevinfo.ProductVersion;
             }
-            FileVersionInfo sprddevinfo = FileVersionInfo.GetVersionInfo(sprddevfile);
-            return sprddevinfo.ProductVersion;
+            finally
+            {
+                Global.GUIHelp.Func.EnableFileRedirection(true);
+            }
         }
 
     }
