@@ -225,7 +225,7 @@ namespace Renbevia.ServerHelp
 					array[j].error_item = "N/A";
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryTestResult, null, EventState.Busy, e.Data, array));
+			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryTestResult, null, EventState.Ok, e.Data, array));
 		}
 
 		/// <summary>
