@@ -112,6 +112,10 @@ namespace Renbevia.ServerHelp
 
             try
             {
+                if (string.Equals(Path.GetFullPath(path).TrimEnd('\\', '/'), Path.GetFullPath(_dir).TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
                 // An existing target folder is removed first, because MoveTo fails when the
                 // destination exists.
                 if (Directory.Exists(path))
