@@ -53,9 +53,17 @@ namespace Renbevia.ServerHelp
                 {
                     continue;
                 }
-                // GetTypes is outside any try, so one assembly whose types cannot all be loaded
-                // throws out of the whole load.
-                Type[] tt = ss.GetTypes();
+                // When some types of an assembly cannot be loaded, the ones that did load are
+                // still used.
+                Type[] tt;
+                try
+                {
+                    tt = ss.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    tt = Array.FindAll(ex.Types, x => x != null);
+                }
                 foreach (var t in tt)
                 {
                     if (Func.IsLibValid(t, "Renbevia.IUI.IUiWorkspace"))
