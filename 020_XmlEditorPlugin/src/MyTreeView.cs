@@ -88,7 +88,10 @@ namespace XmlEditorPlugin
             {
                 case EventId.F2:
                     if(SelectedNode != null)
+                    {
+                        SelectedNode.Text = (SelectedNode.Tag as SeqNode).Name;
                         SelectedNode.BeginEdit();
+                    }
                     break;
                 case EventId.F3:
                     if (SelectedNode != null)
@@ -409,7 +412,8 @@ namespace XmlEditorPlugin
                 {
                     // Clicking empty space or the indent selects the root, and the message is
                     // consumed.
-                    SelectedNode = Nodes[0];
+                    if (Nodes.Count > 0)
+                        SelectedNode = Nodes[0];
                     Focus();
                     m.Result = IntPtr.Zero;
                     return;
