@@ -1,5 +1,5 @@
 // STAND-IN: this is not the real MES server. The MES server of the maker's customer cannot be had,
-// so this small HTTP server on 127.0.0.1 answers the MES client library (016, JSON_RW_DLL) well
+// so this small HTTP server on 127.0.0.1 answers the MES client library (JSON_RW_DLL) well
 // enough to run it: POST {url}/{interface name} with the JSON object as the body (percent-encoded
 // or not). It checks the request keys named in interfaces.txt and answers RESULT FAIL with a
 // MESSAGE naming a missing one, or RESULT PASS with the reply keys of that interface, built from

@@ -6,7 +6,7 @@ using System.Net.Sockets;
 namespace SocketClientExe
 {
     /// <summary>
-    /// Client side of the test app's socket server (004_SocketServer Client): every message goes
+    /// Client side of the test app's socket server (SocketServer Client): every message goes
     /// both ways as the 4 bytes 01 02 01 FF, an Int32 little-endian body length, then the body.
     /// Errors never leave a call; they are reported through ErrorReceived.
     /// </summary>

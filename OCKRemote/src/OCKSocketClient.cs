@@ -15,7 +15,7 @@ namespace OCKSocketClient
     /// <summary>
     /// The station's connection to the OCK controller. The station is the client: it connects to
     /// [OCK] IP/Port of Setting\SystemConfig.ini and keeps trying until the controller is up (again).
-    /// Messages use the framing of the robot server (004): 01 02 01 FF, Int32 little-endian body
+    /// Messages use the framing of the robot server (SocketServer): 01 02 01 FF, Int32 little-endian body
     /// length, UTF-8 body. Each received body is raised as CommandRx on channel 1; each TxData
     /// raised on channel 1 is sent while connected and dropped otherwise.
     /// </summary>
