@@ -12,14 +12,14 @@ namespace OCKCommand
         public CheckStatus()
         {
             // Registers before cmd is set; the name is only needed when matching later.
-            App.Instance.AppEvent[1].RegistEvent(
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(
                 EventId.CheckStatusConfirm, new EventHandler<AppEventArgs>(SendOut));
             cmd = "CheckStatus";
         }
         public override bool SendToRenbevia(string str)
         {
             CheckStatusReq req = JsonConvert.DeserializeObject<CheckStatusReq>(str);
-            App.Instance.AppEvent[1].CallEvent(this,
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this,
                 new AppEventArgs(
                         EventId.CheckStatusRequest,
                         null, 

@@ -36,7 +36,7 @@ namespace OCKCommand
             _list.Add(new Upload());
             _list.Add(new Exit());
 
-            App.Instance.AppEvent[1].RegistEvent(Global.GUIHelp.EventId.CommandRx, new EventHandler<AppEventArgs>(OnCommandReceive));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(Global.GUIHelp.EventId.CommandRx, new EventHandler<AppEventArgs>(OnCommandReceive));
 
 
         }

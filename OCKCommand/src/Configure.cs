@@ -13,13 +13,13 @@ namespace OCKCommand
         {
             cmd = "Configure";
             // Registered once at construction; CmdManager builds each command a single time.
-            App.Instance.AppEvent[1].RegistEvent(EventId.ConfigureConfirm, new EventHandler<AppEventArgs>(SendOut));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(EventId.ConfigureConfirm, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool  SendToRenbevia(string str)
         {
             // Json.NET throws on malformed text, and that exception leaves this handler.
             ConfigureReq req = JsonConvert.DeserializeObject<ConfigureReq>(str);
-            App.Instance.AppEvent[1].CallEvent(this, 
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this, 
                     new AppEventArgs(
                         EventId.ConfigureRequest, 
                         null, 

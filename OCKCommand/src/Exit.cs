@@ -12,12 +12,12 @@ namespace OCKCommand
         {
             cmd = "Exit";
             
-            App.Instance.AppEvent[1].RegistEvent(EventId.ExitConfirm, new EventHandler<AppEventArgs>(SendOut));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(EventId.ExitConfirm, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool SendToRenbevia(string str)
         {
             ExitReq req = JsonConvert.DeserializeObject<ExitReq>(str);
-            App.Instance.AppEvent[1].CallEvent(this,
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this,
                 new AppEventArgs(EventId.ExitRequest,
                     null, EventState.Submitted, req, null));
             return true;

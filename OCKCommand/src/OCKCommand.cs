@@ -23,7 +23,7 @@ namespace OCKCommand
         {
             OCKCommand cmd = JsonConvert.DeserializeObject<OCKCommand>(str);
 
-            App.Instance.AppEvent[0].CallEvent(
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(
                     this, new AppEventArgs(Global.GUIHelp.EventId.CmdRx,
                             null,
                             EventState.Submitted,
@@ -43,7 +43,7 @@ namespace OCKCommand
         public virtual bool SendOut(object obj)
         {
             string str = SerializeSend(obj);
-            App.Instance.AppEvent[1].
+            App.Instance.AppEvent[(int)EventChannel.Framework].
                 CallEvent(this, new AppEventArgs(OCKSocketClient.EventID.TxData, null, EventState.Submitted, str, null));
             return true;
         }

@@ -13,13 +13,13 @@ namespace OCKCommand
         public PowerOff()
         {
             cmd = "PowerOff";
-            App.Instance.AppEvent[1].
+            App.Instance.AppEvent[(int)EventChannel.Framework].
                 RegistEvent(EventId.PowerOffRequest, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool SendToRenbevia(string str)
         {
             PowerOffCnf cnf = JsonConvert.DeserializeObject<PowerOffCnf>(str);
-            App.Instance.AppEvent[1].CallEvent(
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(
                 this, new AppEventArgs(EventId.PowerOffConfirm, 
                     null, 
                     EventState.Submitted, cnf, null));

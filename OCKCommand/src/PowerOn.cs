@@ -15,13 +15,13 @@ namespace OCKCommand
             cmd = "PowerOn";
             // Listens on PowerOnRequest, so anything raised with that id is sent out over the
             // socket.
-            App.Instance.AppEvent[1].RegistEvent(
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(
                 EventId.PowerOnRequest, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool SendToRenbevia(string str)
         {
             PowerOnCnf cnf = JsonConvert.DeserializeObject<PowerOnCnf>(str);
-            App.Instance.AppEvent[1].
+            App.Instance.AppEvent[(int)EventChannel.Framework].
                 CallEvent(this, new AppEventArgs(EventId.PowerOnConfirm,
                     null,
                     EventState.Submitted, cnf, null));

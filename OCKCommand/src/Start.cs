@@ -12,13 +12,13 @@ namespace OCKCommand
         public Start()
         {
             cmd = "Start";
-            App.Instance.AppEvent[1].RegistEvent(EventId.StartConfirm, new EventHandler<AppEventArgs>(SendOut));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(EventId.StartConfirm, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool SendToRenbevia(string str)
         {
             // Only cmd and dut are read; other JSON keys are ignored.
             StartReq req = JsonConvert.DeserializeObject<StartReq>(str);
-            App.Instance.AppEvent[1].CallEvent(this,
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this,
                 new AppEventArgs(EventId.StartRequest,
                     null, EventState.Submitted, req, null));
             return true;

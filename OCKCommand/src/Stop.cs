@@ -12,14 +12,14 @@ namespace OCKCommand
         public Stop()
         {
             cmd = "Stop";
-            App.Instance.AppEvent[1].RegistEvent(
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(
                 EventId.StopConfirm, new EventHandler<AppEventArgs>(SendOut));
         }
         public override bool SendToRenbevia(string str)
         {
             // Only cmd and status would be filled from the text.
             StopCnf cnf = JsonConvert.DeserializeObject<StopCnf>(str);
-            App.Instance.AppEvent[1].
+            App.Instance.AppEvent[(int)EventChannel.Framework].
                 CallEvent(this, new AppEventArgs(
                     EventId.StopRequest, null, EventState.Submitted, cnf, null));
             return true;

@@ -15,7 +15,7 @@ namespace OCKCommand
             cmd = "Upload";
 
             // Forwards anything raised as UploadRequest out over the socket.
-            App.Instance.AppEvent[1].RegistEvent(EventId.UploadRequest, new EventHandler<AppEventArgs>(SendOut));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(EventId.UploadRequest, new EventHandler<AppEventArgs>(SendOut));
         }
         public override void SendOut(object sender, AppEventArgs e)
         {

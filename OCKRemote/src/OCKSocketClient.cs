@@ -52,7 +52,7 @@ namespace OCKSocketClient
 
         private OCKSocketClient()
         {
-            App.Instance.AppEvent[1].RegistEvent(EventID.TxData, new EventHandler<AppEventArgs>(OnTxData));
+            App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(EventID.TxData, new EventHandler<AppEventArgs>(OnTxData));
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace OCKSocketClient
                 string str = Encoding.UTF8.GetString(body);
                 try
                 {
-                    App.Instance.AppEvent[1].CallEvent(this,
+                    App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this,
                         new AppEventArgs(Global.GUIHelp.EventId.CommandRx, null, EventState.Submitted, str, null));
                 }
                 catch (Exception ex)

@@ -77,7 +77,7 @@ namespace Protocol
         public virtual void SendRequest(object sender, string str)
         {
             string data = String.Format("\"{0}\",Invalid Request!",str);
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(data), sender));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(data), sender));
         }
         public virtual string toProtoString(string str)
         {
@@ -130,11 +130,11 @@ namespace Protocol
                 // Only jigs reported as Testing get a stop request. Every other value is ignored.
                 if (jigStatus == (int)JigStatus.Testing)
                 {
-                    App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.StopJigRequest, i - 2, EventState.Request, str, null));
+                    App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.StopJigRequest, i - 2, EventState.Request, str, null));
                 }
             }
             // send response
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(result), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(result), null));
 
         }
     }
@@ -154,7 +154,7 @@ namespace Protocol
         public static UINotification Instance { get { if (_instance == null) { _instance = new UINotification(); } return _instance; } }
         private UINotification()
         {
-            App.Instance.AppEvent[0].RegistEvent(EventId.UINotification, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.UINotification, OnResponse);
         }
 
 
@@ -202,7 +202,7 @@ namespace Protocol
                
             }
             // send response
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
         }
     }
     public class StartCommand : Request
@@ -216,7 +216,7 @@ namespace Protocol
         private StartCommand()
         {
             indicatorStr = "Start";
-            App.Instance.AppEvent[0].RegistEvent(EventId.RespStartReady, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.RespStartReady, OnResponse);
         }
         public override string GetSupportString()
         {
@@ -233,7 +233,7 @@ namespace Protocol
         /// </summary>
         public override void SendRequest(object sender, string str)
         {
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.QueryStartReady, null, EventState.Request, str, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.QueryStartReady, null, EventState.Request, str, null));
         }
         public void OnResponse(object sender, AppEventArgs e)
         {
@@ -247,17 +247,17 @@ namespace Protocol
                     int result = Convert.ToInt32(startResult[i]);
                     if (result == (int)JigStatus.Testing)
                     {
-                        App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.StartSyncRequest, i - 2, EventState.Request, e.Data, null));
+                        App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.StartSyncRequest, i - 2, EventState.Request, e.Data, null));
                     }
                 }
-                App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
+                App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
             }
             else
             {
                 // On any state other than Success, the reply is "NG," followed by e.Reserved as
                 // the reason.
                 string str = "NG," + e.Reserved;
-                App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
+                App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
 
             }
         }
@@ -317,7 +317,7 @@ namespace Protocol
         private FlashInRenbevia()
         {
             indicatorStr = "FlashIntoRenbevia";
-            App.Instance.AppEvent[0].RegistEvent(EventId.RespFlashIntoRenbevia, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.RespFlashIntoRenbevia, OnResponse);
         }
         public override string GetSupportString()
         {
@@ -333,12 +333,12 @@ namespace Protocol
         /// </summary>
         public override void SendRequest(object sender, string str)
         {
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.RespFlashIntoRenbevia, null, EventState.Request, null, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.RespFlashIntoRenbevia, null, EventState.Request, null, null));
         }
         public void OnResponse(object sender, AppEventArgs e)
         {
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
         }
     }
 
@@ -364,7 +364,7 @@ namespace Protocol
                 }
                 
             }
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(supportData), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(supportData), null));
         }
 
     }
@@ -376,11 +376,11 @@ namespace Protocol
         private QueryResult()
         {
             indicatorStr = "QueryResult";
-            App.Instance.AppEvent[0].RegistEvent(EventId.RespTestResult, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.RespTestResult, OnResponse);
         }
         public override void SendRequest(object sender, string str)
         {
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.QueryTestResult, null, EventState.Request, str, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.QueryTestResult, null, EventState.Request, str, null));
         }
         public void OnResponse(object sender, AppEventArgs e)
         {
@@ -402,7 +402,7 @@ namespace Protocol
             }
 
             // send response
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
 
         }
         public struct TestResult
@@ -426,12 +426,12 @@ namespace Protocol
         private QueryStatus()
         {
             indicatorStr = "QueryStatus";
-            App.Instance.AppEvent[0].RegistEvent(EventId.RespWorkStatus, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.RespWorkStatus, OnResponse);
         }
         //almost same with QueryTestResult
         public override void SendRequest(object sender, string str)
         {
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.QueryWorkStatus, null, EventState.Request, str, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.QueryWorkStatus, null, EventState.Request, str, null));
         }
         /// <summary>
         /// The reply is the name of e.State, followed by a comma and e.Reserved.
@@ -443,7 +443,7 @@ namespace Protocol
             str += ",";
             str += e.Reserved;
             // send response
-            App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
+            App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString(str), null));
 
         }
     }
@@ -455,7 +455,7 @@ namespace Protocol
         private SetSN()
         {
             indicatorStr = "SetSN";
-            App.Instance.AppEvent[0].RegistEvent(EventId.RespSetSN, OnResponse);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.RespSetSN, OnResponse);
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace Protocol
         private static bool FlashInRenbevia = false;
         private void OnSplashReady(object sender, AppEventArgs e)
         {
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
         }
         public override string GetSupportString()
         {
@@ -483,22 +483,22 @@ namespace Protocol
             string[] subStr = str.Split(',');
             // The three-field rule in isProtocol guarantees that index 2, the serial number,
             // exists.
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(EventId.SetSNFromRobot, null, EventState.Request, subStr[2].Trim(), null));
+            App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(EventId.SetSNFromRobot, null, EventState.Request, subStr[2].Trim(), null));
         }
         public void OnResponse(object sender, AppEventArgs e)
         {
             if (e.State == EventState.Success)
             {
-                App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
+                App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("OK"), null));
             }
             else
             {
-                App.Instance.AppEvent[(int)EventId.Response].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("FAIL"), null));
+                App.Instance.AppEvent[(int)AppType.Socket].CallEvent(this, new AppEventArgs(EventId.Response, null, EventState.Request, toProtoString("FAIL"), null));
             }
             // The flash request follows the first response whether it reported OK or FAIL.
             if (!FlashInRenbevia)
             {
-                App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
+                App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.FlashIntoRenbevia, null, EventState.Request, null, null));
                 FlashInRenbevia = true;
             }
         }

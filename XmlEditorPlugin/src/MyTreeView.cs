@@ -74,9 +74,9 @@ namespace XmlEditorPlugin
             _frmAddAction.Init();
             // Function keys arrive as application events rather than control key events, so
             // OnKeyDown filters on focus itself.
-            App.Instance.AppEvent[0].RegistEvent(EventId.F2, OnKeyDown);
-            App.Instance.AppEvent[0].RegistEvent(EventId.F3, OnKeyDown);
-            App.Instance.AppEvent[0].RegistEvent(EventId.F4, OnKeyDown);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.F2, OnKeyDown);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.F3, OnKeyDown);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(EventId.F4, OnKeyDown);
         }
 
         void OnKeyDown(object sender, AppEventArgs e)

@@ -77,9 +77,9 @@ namespace Renbevia.Framework
             Renbevia.Option.DutOptionHelper.DutPropertyChanged += new Renbevia.Option.DutPropertyChangedEventHandler(DutOptionHelper_DutPropertyChanged);
 
             //Register AppEvent
-            Global.GUIHelp.App.Instance.AppEvent[0].RegistEvent(Renbevia.ServerHelp.EventId.AppMesConnected, OnAppMesConnected);
+            Global.GUIHelp.App.Instance.AppEvent[(int)Global.GUIHelp.EventChannel.App].RegistEvent(Renbevia.ServerHelp.EventId.AppMesConnected, OnAppMesConnected);
 
-            Global.GUIHelp.App.Instance.AppEvent[1].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkStatus, OnAppFrameworkStatus);
+            Global.GUIHelp.App.Instance.AppEvent[(int)Global.GUIHelp.EventChannel.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkStatus, OnAppFrameworkStatus);
 
             //Init Socket Shared Memory
             Renbevia.Option.OptionHelper.Instance.InitializeShareMemorySettings();
@@ -392,9 +392,9 @@ namespace Renbevia.Framework
             // With a pre-action in the sequence, a StartStatus event is raised instead of a plain
             // Start event.
             if (!Renbevia.XmlParse.SeqParserHelper.Instance.Parser.ExistPreAction)
-                Global.GUIHelp.App.Instance.AppEvent[1].CallEvent(this, new Global.GUIHelp.AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkStart, _id, Global.GUIHelp.EventState.Start, null, null));
+                Global.GUIHelp.App.Instance.AppEvent[(int)Global.GUIHelp.EventChannel.Framework].CallEvent(this, new Global.GUIHelp.AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkStart, _id, Global.GUIHelp.EventState.Start, null, null));
             else
-                Global.GUIHelp.App.Instance.AppEvent[1].CallEvent(this, new Global.GUIHelp.AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkStartStatus, _id, Global.GUIHelp.EventState.Start, null, null));
+                Global.GUIHelp.App.Instance.AppEvent[(int)Global.GUIHelp.EventChannel.Framework].CallEvent(this, new Global.GUIHelp.AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkStartStatus, _id, Global.GUIHelp.EventState.Start, null, null));
         }
 
         /// <summary>

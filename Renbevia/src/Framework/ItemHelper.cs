@@ -42,7 +42,7 @@ namespace Renbevia.Framework
         /// </summary>
         internal void Clear()
         {
-            App.Instance.AppEvent[1].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkItem, _id, EventState.Reset, 0, null));
+            App.Instance.AppEvent[(int)EventChannel.Framework].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.AppFrameworkItem, _id, EventState.Reset, 0, null));
             _itemList.Clear();
             _lastIndex = -1;
         }

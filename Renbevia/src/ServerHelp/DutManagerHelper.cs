@@ -76,11 +76,11 @@ namespace Renbevia.ServerHelp
 			{
 				this.ApplyConfig();
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].RegistEvent(Protocol.EventId.QueryStartReady, new EventHandler<AppEventArgs>(this.OnQueryStartReady));
-			Global.GUIHelp.App.Instance.AppEvent[0].RegistEvent(Protocol.EventId.QueryWorkStatus, new EventHandler<AppEventArgs>(this.OnQueryWorkStatus));
-			Global.GUIHelp.App.Instance.AppEvent[0].RegistEvent(Protocol.EventId.QueryTestResult, new EventHandler<AppEventArgs>(this.OnQueryTestResult));
-			Global.GUIHelp.App.Instance.AppEvent[0].RegistEvent(Protocol.EventId.SetSNFromRobot, new EventHandler<AppEventArgs>(this.OnSetSNFromRobot));
-			Global.GUIHelp.App.Instance.AppEvent[1].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkEndEnd, new EventHandler<AppEventArgs>(this.OnNoitfyTestResult));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Protocol.EventId.QueryStartReady, new EventHandler<AppEventArgs>(this.OnQueryStartReady));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Protocol.EventId.QueryWorkStatus, new EventHandler<AppEventArgs>(this.OnQueryWorkStatus));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Protocol.EventId.QueryTestResult, new EventHandler<AppEventArgs>(this.OnQueryTestResult));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Protocol.EventId.SetSNFromRobot, new EventHandler<AppEventArgs>(this.OnSetSNFromRobot));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkEndEnd, new EventHandler<AppEventArgs>(this.OnNoitfyTestResult));
 			// The handler is attached after the initial OnDutCountChange call, so that call is not
 			// repeated by a property change fired during startup.
 			OptionHelper.PropertyChanged += new PropertyChangedEventHandler(this.OptionHelper_PropertyChanged);
@@ -89,7 +89,7 @@ namespace Renbevia.ServerHelp
 		private void OnSetSNFromRobot(object sender, AppEventArgs e)
 		{
 			OptionHelper.Instance.SNFromRobot = (string)e.Data;
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckSetSNFromRobot, null, EventState.Ok, e.Data, "OK"));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckSetSNFromRobot, null, EventState.Ok, e.Data, "OK"));
 		}
 
 		/// <summary>
@@ -163,7 +163,7 @@ namespace Renbevia.ServerHelp
 					array[k].error_item = "N/A";
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.NoitfyTestResult, null, EventState.Done, array, null));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.NoitfyTestResult, null, EventState.Done, array, null));
 		}
 
 		/// <summary>
@@ -225,7 +225,7 @@ namespace Renbevia.ServerHelp
 					array[j].error_item = "N/A";
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryTestResult, null, EventState.Ok, e.Data, array));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryTestResult, null, EventState.Ok, e.Data, array));
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ namespace Renbevia.ServerHelp
 			if (!this._sequence)
 			{
 				text = "Seq is not set right..";
-				Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Fail, e.Data, text));
+				Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Fail, e.Data, text));
 				return;
 			}
 			for (int i = 0; i < OptionHelper.Instance.DutCount; i++)
@@ -247,7 +247,7 @@ namespace Renbevia.ServerHelp
 				if (!this._dutHelper[i].FrameworkTask.Environment)
 				{
 					text = "Envrioment(Instrument Setting) is not ready..";
-					Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Fail, e.Data, text));
+					Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Fail, e.Data, text));
 					return;
 				}
 			}
@@ -255,11 +255,11 @@ namespace Renbevia.ServerHelp
 			{
 				if (this.IsRunning(j))
 				{
-					Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Reject, e.Data, text));
+					Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Reject, e.Data, text));
 					return;
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Done, e.Data, text));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryWorkStatus, null, EventState.Done, e.Data, text));
 		}
 
 		/// <summary>
@@ -272,7 +272,7 @@ namespace Renbevia.ServerHelp
 			if (!this._sequence)
 			{
 				text = "Seq is not ready..";
-				Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Fail, e.Data, text));
+				Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Fail, e.Data, text));
 				return;
 			}
 			for (int i = 0; i < OptionHelper.Instance.DutCount; i++)
@@ -280,11 +280,11 @@ namespace Renbevia.ServerHelp
 				if (!this._dutHelper[i].FrameworkTask.Environment)
 				{
 					text = "Envrioment(Instrument Setting) is not ready..";
-					Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Fail, e.Data, text));
+					Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Fail, e.Data, text));
 					return;
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Ok, e.Data, text));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Protocol.EventId.AckQueryStartReady, null, EventState.Ok, e.Data, text));
 		}
 
 		public bool ApplyLoss(int id)
@@ -333,11 +333,11 @@ namespace Renbevia.ServerHelp
 			{
 				if (!result[j])
 				{
-					Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(DutManagerHelper.Instance, new AppEventArgs(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, j, EventState.Fail, message[j], null));
+					Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(DutManagerHelper.Instance, new AppEventArgs(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, j, EventState.Fail, message[j], null));
 					return false;
 				}
 			}
-			Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(DutManagerHelper.Instance, new AppEventArgs(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, null, EventState.Ok, null, null));
+			Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(DutManagerHelper.Instance, new AppEventArgs(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, null, EventState.Ok, null, null));
 			return true;
 		}
 
@@ -379,12 +379,12 @@ namespace Renbevia.ServerHelp
 						}
 					}
 					this._sequence = false;
-					Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Fail, null, null));
+					Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Fail, null, null));
 					return false;
 				}
 				OptionHelper.Instance.SeqPath = seqFilePath;
 				this._sequence = true;
-				Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Ok, null, null));
+				Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Ok, null, null));
 				// NewSession is flagged only after a successful load. A failed load or an
 				// exception leaves _sequence false and sends a Fail status.
 				FrameworkTaskData.NewSession = true;
@@ -396,7 +396,7 @@ namespace Renbevia.ServerHelp
 					MessageBox.Show("System Exception: \r\n" + ex.Message, "Load Seq Fail", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				this._sequence = false;
-				Global.GUIHelp.App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Fail, null, null));
+				Global.GUIHelp.App.Instance.AppEvent[(int)EventChannel.App].CallEvent(this, new AppEventArgs(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, null, EventState.Fail, null, null));
 				return false;
 			}
 			return true;

@@ -75,8 +75,8 @@ namespace Renbevia.UiSpace
             bus.RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkItem, OnItem);
             bus.RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkResult, OnResult);
             bus.RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkEnd, OnEnd);
-            App.Instance.AppEvent[0].RegistEvent(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, OnEnvironment);
-            App.Instance.AppEvent[0].RegistEvent(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, OnLoadSeq);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Renbevia.ServerHelp.EventId.InitEnvironmentStatus, OnEnvironment);
+            App.Instance.AppEvent[(int)EventChannel.App].RegistEvent(Renbevia.ServerHelp.EventId.LoadSeqFileStatus, OnLoadSeq);
         }
 
         /// <summary>
