@@ -89,16 +89,16 @@ namespace Global.GUIHelp
         public override void onTimeout(object sender, EventArgs args)
         {            
             this.TargetOB.Location = new Point(this.TargetOB.Location.X + this.xOffset,this.TargetOB.Location.Y + this.yOffset);
-            int xx = (int)(this.EndPos.X - this.TargetOB.Location.X);        
+            int xx = this.EndPos.X - this.TargetOB.Location.X;        
             // Near the end the step shrinks to the remaining distance so the target lands on
             // EndPos. Example: moving from 277 toward 0, after 10 ticks it sits at 7, and the next
             // step becomes 7.
             if (System.Math.Abs(xx) < System.Math.Abs(this.xOffset))
-                this.xOffset = (int)xx;
+                this.xOffset = xx;
 
-            int yy = (int)(this.EndPos.Y - this.TargetOB.Location.Y);
+            int yy = this.EndPos.Y - this.TargetOB.Location.Y;
             if (System.Math.Abs(yy) < System.Math.Abs(this.yOffset))
-                this.yOffset = (int)yy;
+                this.yOffset = yy;
             
             // Stops only when both coordinates match EndPos.
             if (this.TargetOB.Location == this.EndPos)

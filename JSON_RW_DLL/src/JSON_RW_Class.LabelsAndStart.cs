@@ -118,7 +118,7 @@ namespace JSON_RW_DLL
                                     if (Int32.Parse(byteDataList[i].ToString()) < 0)
                                         bytedata[i] = (byte)(Int32.Parse(byteDataList[i].ToString()) & 0xff);
                                     else
-                                        bytedata[i] = (byte)Byte.Parse(byteDataList[i].ToString());
+                                        bytedata[i] = Byte.Parse(byteDataList[i].ToString());
                                 }
                                 /*将byte流写入文件，保存在程序根目录*/
                                 FileStream df = new FileStream(GetStartupFilePath(parstrProduct + "-" + martixLabel[count]), FileMode.Create);
@@ -601,7 +601,7 @@ namespace JSON_RW_DLL
                                     if (Int32.Parse(dataList[i].ToString()) < 0)
                                         bytedata[i] = (byte)(Int32.Parse(dataList[i].ToString()) & 0xff);
                                     else
-                                        bytedata[i] = (byte)Byte.Parse(dataList[i].ToString());
+                                        bytedata[i] = Byte.Parse(dataList[i].ToString());
                                 }
                                 /*将byte流写入文件，保存在程序根目录*/
                                 FileStream df = new FileStream(GetStartupFilePath(parstrProduct + "-" + tmpLabelName), FileMode.Create);
