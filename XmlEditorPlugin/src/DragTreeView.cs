@@ -257,8 +257,9 @@ namespace XmlEditorPlugin
 
             if (mouseNode != dragNode)
             {
-                // A node whose full path begins with the dragged node's path and a separator is the dragged node's
-                // descendant; dropping there would place a node inside itself, so it is refused.
+                // A node whose full path begins with the dragged node's path and a separator is the
+                // dragged node's descendant; dropping there would place a node inside itself, so it is
+                // refused.
                 if (!mouseNode.FullPath.StartsWith(dragNode.FullPath + PathSeparator, StringComparison.Ordinal))
                 {
                     // Vertical offset of the cursor within the hovered node, used to choose above,
