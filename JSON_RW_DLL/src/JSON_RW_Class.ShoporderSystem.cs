@@ -1219,10 +1219,6 @@ namespace JSON_RW_DLL
                             // NumberInfo must have a remark key. If it is missing, the lookup
                             // throws and the catch reports it.
                             parrefstrNumberinfo = mydata["remark"].ToString();
-                            // This returns true as soon as the remark is read. If NumberInfo comes
-                            // before RESULT in the reply, RESULT is never checked.
-                            return true;
-                            
                         }
                     }
                 }
@@ -1232,8 +1228,8 @@ namespace JSON_RW_DLL
                 //Result等於PASS
                 if (strResult != "PASS")
                 {
-                    // Reached only when the reply has no NumberInfo key, or has it after RESULT
-                    // has already been read.
+                    // A reply other than PASS returns false, even though the remark may already
+                    // be read.
                     return (false);
                 }
                 return (true);

@@ -155,6 +155,7 @@ namespace JSON_RW_DLL
 
                 dicRootParameters.Add("LOGIN_ID", parstrLoginID);
                 dicRootParameters.Add("CLIENT_ID", parstrClientID);
+                dicRootParameters.Add("ORDER_NO", parstrUserName);
                 dicRootParameters.Add("PROJECT_NAME", parstrProjectName);
                 dicRootParameters.Add("SHOPORDER_NO", parstrShoporder);
                 dicRootParameters.Add("PRODUCT_NAME", parstrProductName);
@@ -239,8 +240,7 @@ namespace JSON_RW_DLL
 
                 dicRootParameters.Add("LOGIN_ID", parstrLoginID);
                 dicRootParameters.Add("CLIENT_ID", parstrClientID);
-                // The operator field ORDER_NO is filled from parstrUserName here, while
-                // TestDataCollect takes parstrUserName and never sends it.
+                // The operator field ORDER_NO is filled from parstrUserName, as in TestDataCollect.
                 dicRootParameters.Add("ORDER_NO", parstrUserName);
                 dicRootParameters.Add("PROJECT_NAME", parstrProjectName);
                 dicRootParameters.Add("SHOPORDER_NO", parstrShoporder);

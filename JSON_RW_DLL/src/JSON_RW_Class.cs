@@ -758,9 +758,7 @@ namespace JSON_RW_DLL
                 dicSortedParams.Add("LOGIN_ID", parstrLoginID);
                 dicSortedParams.Add("CLIENT_ID", parstrClientID);
                 dicSortedParams.Add("SFC", parstrSFC);
-                // The key is spelled "STATION_Name", unlike the "STATION_NAME" sent by
-                // GetStationKeyConfig. The server sees these as different names.
-                dicSortedParams.Add("STATION_Name", parstrStationName);
+                dicSortedParams.Add("STATION_NAME", parstrStationName);
                 dicSortedParams.Add("SHOPORDER", parstrShoporder);
 
                 string PostData = jsonpostsendreceive.JSON_ObjectString(dicSortedParams);

@@ -244,8 +244,6 @@ namespace JSON_RW_DLL
                 };
             }
 
-            // strOrderNo is accepted as a parameter but is not assigned to the argument object
-            // here, so it is not sent; the single-item version does send ORDER_NO.
             ARG.CompleteAndTestDataCollectBatch arg = new ARG.CompleteAndTestDataCollectBatch()
             {
                 LOGIN_ID = strLoginID,
@@ -257,6 +255,7 @@ namespace JSON_RW_DLL
                 LOG_RESOURCE = strLogResource,
                 WORK_STATION = strWorkStation,
                 LOG_OPERATOR = strLogOperator,
+                ORDER_NO = strOrderNo,
                 QUALITY_BATCH_NUM = strQualityBatchNum,
                 BOARD_COUNT = strBoardCount,
                 TEST_STATION = strTestStation,

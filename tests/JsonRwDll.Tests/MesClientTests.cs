@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -9,6 +10,7 @@ using JSON_RW_DLL;
 using MesServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Batch = JSON_RW_DLL.JSON.ARG.CompleteAndTestDataCollectBatch;
 using N = JSON_RW_DLL.JSON_RW_Class_New;
 
 /// <summary>
@@ -122,6 +124,11 @@ public class MesClientTests
         JObject sent = S.Last("TestDataCollect");
         Assert.Equal("SN1", (string)sent["SN"]);
         Assert.Equal("3.3", (string)sent["TEST_DATA_LIST"]["Volt"]);
+        Assert.True(C.TestDataCollect(U, L, K, "PRJ", "PRD", "SO1", "op1", "FT", "LINE1", SFC, "PASS", "", "", "", ref msg), msg);
+        Assert.Equal("op1", (string)S.Last("TestDataCollect")["ORDER_NO"]);
+        var boards = new List<Batch.DATALIST> { new Batch.DATALIST { SFC = SFC } };
+        Pass(N.CompleteAndTestDataCollectBatch(U, L, K, "SCH1", "ST1", null, null, null, null, "op1", "ORD1", null, "1", "FT", "PRJ", null, "SO1", "PRD", "LINE1", null, null, null, null, "PASS", boards));
+        Assert.Equal("ORD1", (string)S.Last("CompleteAndTestDataCollectBatch")["ORDER_NO"]);
         Assert.True(N.testDataCollect_txt(U, L, K, Dir("t.txt"), "PRD", "SO1", "0", ref msg), msg);
         string xml = "<testRecord operatorId=\"op1\" testStep=\"FT\" stationNo=\"S1\" testStatus=\"PASS\"><uutInfo serialNoFactory=\"SFC1\"/>"
             + "<testElements><booleanTest name=\"Boot\" status=\"PASS\"/><test name=\"Volt\" value=\"3.3\"/></testElements></testRecord>";
@@ -140,6 +147,8 @@ public class MesClientTests
     public void KeyParts_ConfigAndUpload()
     {
         Pass(N.GetKeypartConfig(U, L, K, SFC, "SO1", "ST1", "FT", null));
+        C.getScanDatabyStationName_New(U, L, K, SFC, "FT", "SO1", ref data, ref msg);
+        Assert.Equal("FT", (string)S.Last("GetKeypartConfig")["STATION_NAME"]);
         Assert.True(C.UploadSFCKey(U, L, K, "FT", "SO1", SFC, "IMEI", "860000000000001", "1", ref msg), msg);
         Assert.Equal("860000000000001", (string)S.Last("AddSfcKey")["DATA_VALUE"]);
         Assert.Equal("version-SFC1", N.ExternalKey(U, L, K, SFC, "RSA").DATA.list[0].version);
