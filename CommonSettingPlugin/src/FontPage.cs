@@ -489,6 +489,7 @@ namespace CommonSettingPlugin
             {
                 _customForeColor = colorPicker.Color;
                 comboBox_ForeColor.Text = "Custom";
+                comboBox_ForeColor_SelectedIndexChanged(comboBox_ForeColor, EventArgs.Empty);
             }
         }
 
@@ -499,6 +500,7 @@ namespace CommonSettingPlugin
             {
                 _customBackColor = colorPicker.Color;
                 comboBox_BackColor.Text = "Custom";
+                comboBox_BackColor_SelectedIndexChanged(comboBox_BackColor, EventArgs.Empty);
             }
         }
 

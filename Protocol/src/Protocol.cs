@@ -192,9 +192,7 @@ namespace Protocol
                     string tmp = String.Format(end, i, testResult[i].status, testResult[i].SN1, testResult[i].error_code,
                         testResult[i].repair_code, testResult[i].start_time, testResult[i].end_time, testResult[i].error_item);
                     str += tmp;
-                    // The separator is left out only after entry 3, so with four results the text
-                    // ends without ";\r\n".
-                    if (i != 3)
+                    if (i != testResult.Length - 1)
                     {
                         str += ";\r\n";
                     }

@@ -120,12 +120,12 @@ namespace SocketClientExe
                 if (-1 != message.IndexOf("1,0: PASS"))
                 {
                     m_iTestResult = 1;
-                    Btn_SendResult.PerformClick();
+                    this.Invoke((MethodInvoker)delegate { Btn_SendResult.PerformClick(); });
                 }
                 else if (-1 != message.IndexOf("1,0: FAIL"))
                 {
                     m_iTestResult = 0;
-                    Btn_SendResult.PerformClick();
+                    this.Invoke((MethodInvoker)delegate { Btn_SendResult.PerformClick(); });
                 }
             }
         }

@@ -100,7 +100,8 @@ namespace XmlEditorPlugin
                 if (exitForm.Save)
                 {
                     // Loops until a writable path is picked. Cancelling the file dialog or the
-                    // read-only tip returns without setting e.State.
+                    // read-only tip, or a failed save, returns with e.State Cancel.
+                    e.State = EventState.Cancel;
                     while (bReadOnly)
                     {
                         SaveFileDialog dlg = new SaveFileDialog();
@@ -138,8 +139,8 @@ namespace XmlEditorPlugin
 
                 }
 
-                // OK from the exit dialog sets Intercept whether or not a save happened; any other
-                // result sets Cancel. The early returns above leave e.State untouched.
+                // OK from the exit dialog sets Intercept once any save asked for has happened; any
+                // other result sets Cancel.
                 e.State = EventState.Intercept;
             }
             else

@@ -24,7 +24,8 @@ namespace Renbevia.Tests
     /// </summary>
     public class FrameworkFixture : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N"));
+        // The space in the folder's name: only the run folder's own name has its spaces replaced.
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "fw " + Guid.NewGuid().ToString("N"));
         public readonly string SpatLib = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App", "SpatLib");
         public readonly string DefaultSeq = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Project", "Default.SEQ");
 

@@ -194,7 +194,7 @@ namespace Renbevia.Tests
                     Assert.Equal("1,Reject,OK", robot.Ask("1,querystatus"));
                     // The end of the test is broadcast; the engine took the robot's SN from its
                     // shared memory.
-                    Assert.Matches("^0,0: PASS, " + sn + ", 0, N/A, .+, .+, N/A;\r\n$", robot.Next());
+                    Assert.Matches("^0,0: PASS, " + sn + ", 0, N/A, .+, .+, N/A$", robot.Next());
                     Assert.Equal("1,Ready,OK", robot.Ask("1,querystatus"));
                     // One line per configured DUT (one here).
                     Assert.Matches("^1,0: PASS, " + sn + ", 0, N/A, .+, .+, N/A$", robot.Ask("1,queryResult"));

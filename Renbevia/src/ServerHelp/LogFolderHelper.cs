@@ -107,8 +107,8 @@ namespace Renbevia.ServerHelp
                 return;
             }
 
-            // Spaces in the target path are replaced with underscores.
-            path = path.Replace(" ", "_");
+            // Spaces in the new folder's own name are replaced with underscores.
+            path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", "_"));
 
             try
             {
