@@ -49,6 +49,7 @@ namespace Renbevia.Tests
             var server = Server.Instance;
             var received = new ManualResetEventSlim();
             SocketServerDataArrivalEventArgs got = null;
+            var gone = new ManualResetEventSlim();
             server.DataReceived += (s, e) => { got = e; received.Set(); };
             try
             {
@@ -61,6 +62,7 @@ namespace Renbevia.Tests
                     stream.Write(request, 0, request.Length);
                     Assert.True(received.Wait(5000));
                     Assert.Equal("1,querystatus", Encoding.UTF8.GetString(got.Data));
+                    ((Client)got.Sender).Disconnected += (s, e) => gone.Set();
 
                     // When the protocol is joined to this server (other tests), it answers too:
                     // the reply sent here is the one whose text is "1,Ready,OK".
@@ -74,6 +76,8 @@ namespace Renbevia.Tests
                         reply = Encoding.UTF8.GetString(ReadExactly(stream, BitConverter.ToInt32(head, 4)));
                     } while (reply != "1,Ready,OK");
                 }
+                // stop() walks the client list by index, so the server drops this client first.
+                Assert.True(gone.Wait(5000));
             }
             finally
             {

@@ -46,6 +46,8 @@ namespace SocketClientExe.Tests
                 client.Send(Encoding.ASCII.GetBytes("1,querystatus"));
                 Assert.True(request.Wait(5000));
                 Assert.Equal("1,querystatus", Encoding.ASCII.GetString(got.Data));
+                var gone = new ManualResetEventSlim();
+                ((Client)got.Sender).Disconnected += (s, e) => gone.Set();
                 server.Send(got.Sender, "1,Ready,OK");
                 Assert.True(reply.Wait(5000));
                 Assert.Equal("1,Ready,OK", answer);
@@ -53,6 +55,8 @@ namespace SocketClientExe.Tests
                 client.Close("OFF");
                 Assert.Equal(SocketClientExe.SocketState.Closed, client.State);
                 Assert.Equal("OFF", reason);
+                // stop() walks the client list by index, so the server drops this client first.
+                Assert.True(gone.Wait(5000));
             }
             finally
             {
