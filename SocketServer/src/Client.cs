@@ -28,6 +28,7 @@ namespace SocketServer
         protected UInt32 KeepAliveInactivity = 500;
         protected UInt32 KeepAliveInterval = 100;
         protected Int32 ConnectionCheckInterval = 1000;
+        protected Int32 MaxBodyLength = 1024 * 1024;
 
         protected System.Threading.Timer connectionTimer;
 
@@ -117,6 +118,9 @@ namespace SocketServer
                                 rxBuffer.Position = rxHeaderIndex + bomBytes.Count;
                                 rxBuffer.Read(byteBuffer, 0, 4);
                                 rxBodyLen = BitConverter.ToInt32(byteBuffer, 0);
+                                // A length that is negative or above MaxBodyLength drops the connection
+                                // instead of buffering whatever follows.
+                                if (rxBodyLen < 0 || rxBodyLen > MaxBodyLength) throw new InvalidDataException("Body length " + rxBodyLen);
                             }
 
                             // if rxBodyLen is set and all bytes are available then copy the message bytes, shift remaining bytes, and call event
@@ -242,12 +246,13 @@ namespace SocketServer
             {
                 if (byteMessage == null) throw new NullReferenceException("data cannot be null");
                 if (byteMessage.Length == 0) throw new NullReferenceException("data cannot be empty");
-                lock (sendBuffer) sendBuffer.Enqueue(byteMessage);
-                if (!isSending)
+                lock (sendBuffer)
                 {
+                    sendBuffer.Enqueue(byteMessage);
+                    if (isSending) return;
                     isSending = true;
-                    SendNextQueued();
                 }
+                SendNextQueued();
             }
             catch (Exception ex)
             {

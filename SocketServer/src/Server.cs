@@ -65,9 +65,11 @@ namespace SocketServer
 
         public void stop()
         {
-            for (int i = ClientList.Instance.GetClientList().Count - 1 ; i >=0 ; i--)
+            Client[] clients;
+            lock (ClientList.Instance.GetClientList()) clients = ClientList.Instance.GetClientList().ToArray();
+            for (int i = clients.Length - 1 ; i >=0 ; i--)
             {
-                ClientList.Instance.GetClientList()[i].Disconnect();
+                clients[i].Disconnect();
             }
             if(serverListener!=null)
             {
@@ -155,7 +157,10 @@ namespace SocketServer
         {
             if (sender == null)
             {
-                foreach (Client c in ClientList.Instance.GetClientList())
+                // A copy taken under the list's lock: clients connect and drop on other threads.
+                Client[] clients;
+                lock (ClientList.Instance.GetClientList()) clients = ClientList.Instance.GetClientList().ToArray();
+                foreach (Client c in clients)
                 {
                     c.Send(Encoding.Default.GetBytes(str));
                     Console.WriteLine("==>" + str);

@@ -184,14 +184,14 @@ namespace XmlEditorPlugin
                 Invoke(new Action(
                     () =>
                     {
-                        btn_save.Enabled = true;
-                        btn_load.Enabled = true;
+                        btn_save.Enabled = (OptionHelper.Instance.Privilege & 0x2) != 0;
+                        btn_load.Enabled = (OptionHelper.Instance.Privilege & 0x4) != 0;
                     }));
                 return;
             }
 
-            btn_save.Enabled = true;
-            btn_load.Enabled = true;
+            btn_save.Enabled = (OptionHelper.Instance.Privilege & 0x2) != 0;
+            btn_load.Enabled = (OptionHelper.Instance.Privilege & 0x4) != 0;
         }
 
         private void OnParamChanged(SeqParam param, string propertyName)
@@ -316,13 +316,13 @@ namespace XmlEditorPlugin
                             return;
                         }
 
-                        btn_save.Enabled = true;
+                        btn_save.Enabled = (OptionHelper.Instance.Privilege & 0x2) != 0;
                         _changed = false;
                         _nodeTree.LoadSeq(SeqParserHelper.Instance.Parser);
                         _overview.Root = SeqParserHelper.Instance.Parser.Sequence;
 
                         // The editor views are already filled at this point, so a failure here
-                        // logs S0091 but leaves the sequence shown and save enabled.
+                        // logs S0091 but leaves the sequence shown and save as set above.
                         if (!DutManagerHelper.Instance.LoadSeqFile(System.Windows.Forms.Application.StartupPath + @"\App\SpatLib", sPath))
                         {
                             RenbeviaExceptionHelper.Add(new RenbeviaException(

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -291,20 +292,19 @@ namespace Renbevia.Tests
             Assert.Equal(3, Tree.Nodes[0].Nodes.Count);
         }
 
-        [Fact]
-        public void LoadAndSaveAreLockedWhileADutTestsAndFreeAgainWhenItHasEnded()
+        /// <summary>
+        /// Runs DUT 1 once on the test's sequence; atStart is called when the run has started.
+        /// </summary>
+        private void RunDut(Action atStart)
         {
-            Button load = Field<Button>(_page, "btn_load");
-            Button save = Field<Button>(_page, "btn_save");
             OptionHelper.Instance.LoopTest = false;
             Assert.True(DutManagerHelper.Instance.LoadSeqFile(_fw.SpatLib, _seq));
-            bool locked = false;
             bool active = true;
             var ended = new System.Threading.ManualResetEventSlim();
             App.Instance.AppEvent[EventType.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkStart, (s, e) =>
             {
                 if (active)
-                    locked = !load.Enabled && !save.Enabled;
+                    atStart();
             });
             App.Instance.AppEvent[EventType.Framework].RegistEvent(Renbevia.ServerHelp.EventId.AppFrameworkEnd, (s, e) =>
             {
@@ -325,8 +325,60 @@ namespace Renbevia.Tests
             {
                 active = false;
             }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in AllControls(child))
+                    yield return inner;
+            }
+        }
+
+        [Fact]
+        public void LoadAndSaveAreLockedWhileADutTestsAndFreeAgainWhenItHasEnded()
+        {
+            Button load = Field<Button>(_page, "btn_load");
+            Button save = Field<Button>(_page, "btn_save");
+            bool locked = false;
+            RunDut(() => locked = !load.Enabled && !save.Enabled);
             Assert.True(locked);
             Assert.True(load.Enabled && save.Enabled);
+        }
+
+        [Fact]
+        public void WithoutTheSaveRightSaveStaysOffAfterALoadFromTheLoadButtonAndAfterARun()
+        {
+            Button load = Field<Button>(_page, "btn_load");
+            Button save = Field<Button>(_page, "btn_save");
+            OptionHelper.Instance.Privilege = 0x4;
+            try
+            {
+                // The open dialog is answered with the test's sequence.
+                using (Answer<Form>(f =>
+                {
+                    foreach (ComboBox box in AllControls(f).OfType<ComboBox>().Where(c => c.Text == "*.seq"))
+                        box.Text = _seq;
+                    AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                }))
+                {
+                    _page.GetType().GetMethod("OnBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(_page, new object[] { load, new CtrlEvArgs(((UsrBtnID)load).ID) });
+                }
+                Assert.Equal(_seq, PathText);
+                Assert.False(save.Enabled);
+
+                RunDut(() => { });
+                Assert.True(load.Enabled);
+                Assert.False(save.Enabled);
+            }
+            finally
+            {
+                OptionHelper.Instance.Privilege = 0xFF;
+                save.Enabled = true;
+            }
         }
     }
 }
