@@ -41,9 +41,15 @@ namespace SocketServer
             }
         }
 
+        /// <summary>
+        /// A copy taken under the list's lock: clients are added and removed on other threads.
+        /// </summary>
         public List<Client> GetClientList()
         {
-            return _client;
+            lock (_client)
+            {
+                return new List<Client>(_client);
+            }
         }
 
     }

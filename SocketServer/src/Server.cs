@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Net.Sockets;
 using System.Net;
@@ -65,9 +66,8 @@ namespace SocketServer
 
         public void stop()
         {
-            Client[] clients;
-            lock (ClientList.Instance.GetClientList()) clients = ClientList.Instance.GetClientList().ToArray();
-            for (int i = clients.Length - 1 ; i >=0 ; i--)
+            List<Client> clients = ClientList.Instance.GetClientList();
+            for (int i = clients.Count - 1 ; i >=0 ; i--)
             {
                 clients[i].Disconnect();
             }
@@ -157,10 +157,7 @@ namespace SocketServer
         {
             if (sender == null)
             {
-                // A copy taken under the list's lock: clients connect and drop on other threads.
-                Client[] clients;
-                lock (ClientList.Instance.GetClientList()) clients = ClientList.Instance.GetClientList().ToArray();
-                foreach (Client c in clients)
+                foreach (Client c in ClientList.Instance.GetClientList())
                 {
                     c.Send(Encoding.Default.GetBytes(str));
                     Console.WriteLine("==>" + str);
